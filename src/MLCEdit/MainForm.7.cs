@@ -6,18 +6,12 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using MLCEdit.Dialog;
-using Syntec.InfoCenter;
 using MLCEdit.Tools;
-using MLCEdit.CommandLock;
 using MLCEdit.ViewModule;
 
-using MLCEdit.Tools.Message;
 using System.IO;
 using System.Threading;
-using MLCEdit.Enum.Message;
 using MLCEdit.Enum.PLC;
-using MLCEdit.Setting;
-using MLCEdit.Style;
 using System.Security.Cryptography;
 using MLCEdit.Dipole;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.CodeDom.Compiler;
 using System.Drawing;
 using System.Windows.Forms;
-using Syntec.Remoting;
 using Microsoft.VisualBasic;
 
 namespace MLCEdit

@@ -851,24 +851,24 @@ namespace MLCEdit
 
         private void Find(FindForm.Page ShowPage)
         {
-            FindForm ff = new FindForm(ShowPage);
+            Dialog.FindForm ff = new Dialog.FindForm(ShowPage);
             ff.Owner = this;
             ff.AddDefaultStr();
             ff.Show();
         }
         private void CmdFindClick(Object Sender, System.EventArgs e)
         {
-            Find(FindForm.Page.Find);
+            Find(Dialog.FindForm.Page.Find);
         }
 
         private void CmdReplaceClick(Object Sender, System.EventArgs e)
         {
-            Find(FindForm.Page.Replace);
+            Find(Dialog.FindForm.Page.Replace);
         }
 
         private void CmdGroupReplaceClick(Object Sender, System.EventArgs e)
         {
-            Find(FindForm.Page.GroupReplace);
+            Find(Dialog.FindForm.Page.GroupReplace);
         }
 
         /// <summary>
@@ -877,13 +877,13 @@ namespace MLCEdit
         /// </summary>
         private void FindNext()
         {
-            FindForm ff = new FindForm(FindForm.Page.Find);
+            Dialog.FindForm ff = new Dialog.FindForm(Dialog.FindForm.Page.Find);
             ff.Owner = this;
             ff.AddDefaultStr();
             searchString = ff.FindText;
             if (searchString == "")
             {
-                Find(FindForm.Page.Find);
+                Find(Dialog.FindForm.Page.Find);
                 return;
             }
             bool bExit = ff.FindNext(searchString);

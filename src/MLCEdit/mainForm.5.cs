@@ -12,7 +12,6 @@ using MLCEdit.Dialog;
 using MLCEdit.Enum.LadderView;
 using MLCEdit.Enum.PLC;
 using MLCEdit.Enum.System;
-using MLCEdit.IO.Output;
 using MLCEdit.Properties;
 using MLCEdit.Tools;
 using MLCEdit.ViewModule;
@@ -43,7 +42,7 @@ namespace MLCEdit
 				}
 				}
 			}
-			else if (m_CellCommentView.Mode == Mode.User)
+			else if (m_CellCommentView.Mode == Mode.Edit)
 			{
 				ContextMenu userMenu = new ContextMenu();
 				MenuItem menuItemEdit = new MenuItem();

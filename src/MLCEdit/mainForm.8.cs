@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Resources;
 using System.Runtime.InteropServices;
-using MLCEdit.Dlg;
 using MLCEdit.ViewModule;
 using Microsoft.Win32;
 
@@ -230,8 +229,8 @@ public partial class mainForm : System.Windows.Forms.Form
 			ladderList = new ArrayList(Tools.Ladder.Data.GetRange(m_ShowStartRow, m_ShowEndRow - m_ShowStartRow + 1));
 		}
 
-		if (t != null)
-			t(ladderList);
+		if (OnDataChanged != null)
+			OnDataChanged(ladderList);
 	}
 
 	private void FireProgramChanged(string szProgramName, bool bCheckActiveProgramLegal)
@@ -279,8 +278,8 @@ public partial class mainForm : System.Windows.Forms.Form
 		sbCmdRedo.Enabled = false;
 		menuItemE11.Enabled = false;
 
-		if (s != null)
-			s(ladderList);
+		if (OnProgramChanged != null)
+			OnProgramChanged(ladderList);
 
 		if (m_FileManageTreeView != null)
 			m_FileManageTreeView.MarkTreeNode(m_ActiveProgram);

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using MLCEdit.Dialog;
 using MLCEdit.Dipole;
 using MLCEdit.Enum;
-using MLCEdit.MLC;
 using MLCEdit.Tools;
 using MLCEdit.ViewModule;
-using Syntec.EmbededProcess;
 
 namespace MLCEdit
 {
@@ -368,7 +366,7 @@ namespace MLCEdit
         private bool SearchPattern(string szFileName, string szSearchPattern)
         {
             LoadFile(szFileName);
-            FindForm foundForm = new FindForm(FindForm.Page.Find);
+            Dialog.FindForm foundForm = new Dialog.FindForm(Dialog.FindForm.Page.Find);
             foundForm.Owner = this;
             return foundForm.FindNext(szSearchPattern);
         }

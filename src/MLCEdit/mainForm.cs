@@ -9,14 +9,12 @@ using System.Resources;
 using Syntec.OpenCNC;
 using Microsoft.VisualBasic;
 using MLCEdit.Tools;
-using MLCEdit.RegExPatterns;
 using MLCEdit.Dialog;
 using MLCEdit.ViewModule;
 using MLCEdit.Enum;
 using MLCEdit.Enum.System;
 using MLCEdit.Enum.PLC;
 using MLCEdit.Enum.SyntaxCheck;
-using RegisterConfig;
 
 namespace MLCEdit
 {

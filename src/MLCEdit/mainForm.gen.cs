@@ -13,8 +13,10 @@ using System.Collections;
 using System.Collections.Generic;
 using MLCEdit.Tools;
 using MLCEdit.Enum;
-using MLCEdit.UserControls;
 using MLCEdit.Dialog;
+using Mode = MLCEdit.Enum.System.Mode;
+using LadderView = MLCEdit.Enum.LadderView;
+using Cell = MLCEdit.Tools.Cell;
 
 
 namespace MLCEdit
@@ -335,7 +337,9 @@ namespace MLCEdit
 				m_LadderView.DrawPowerLine(g);
 				m_LadderView.DrawGroundLine(g);
 								
-				iTextSharp.text.Image pdfImg = iTextSharp.text.Image.GetInstance(bitmap, iTextSharp.text.Color.BLACK);
+				MemoryStream png = new MemoryStream();
+				bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+				iTextSharp.text.Image pdfImg = iTextSharp.text.Image.GetInstance(png.ToArray());
 				// The image is drawn at 90 percent, so caption positions below are also scaled by
 				// 0.9.
 				pdfImg.ScalePercent(90f);
@@ -353,7 +357,7 @@ namespace MLCEdit
 						{
 							cb.BeginText();
 		  					cb.SetFontAndSize(BaseFont.CreateFont(@"C:\Windows\fonts\kaiu.ttf", BaseFont.IDENTITY_H, false), 12.599999f);
-		  					cb.SetRGBColorFill(255,255,255);
+		  					cb.SetRgbColorFill(255,255,255);
 							// The baseline is moved down from the row top by the font size, then
 							// up 2 points, to sit inside the scaled cell.
 							cb.SetTextMatrix(info.X*0.9f+XCoordinate+1,YCoordinate+45-(info.Y*0.9f)-12.599999f+2);

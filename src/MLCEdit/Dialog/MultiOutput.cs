@@ -152,7 +152,7 @@ namespace MLCEdit.Dialog
             // Owner must be a mainForm, or this cast throws. The check result text is not used
             // here.
             string szContent = "";
-            ((mainForm)this.Owner).SyntaxCheckLadder(false, out szContent);
+            ((mainForm)this.Owner).SyntaxCheckLadder(false, ref szContent);
             this.Close();
         }
 

@@ -130,19 +130,19 @@ namespace MLCEdit.Dipole
 
             // Each box is filled only when its setting is found, so a missing name leaves the
             // box's designer text.
-            if (DipoleAPI.GetSettingValueByName("ServerIP", out szValueByName))
+            if (DipoleAPI.GetSettingValueByName("ServerIP", ref szValueByName))
             {
                 this.tBox_ServerIP.Text = szValueByName;
             }
-            if (DipoleAPI.GetSettingValueByName("RetryMax", out szValueByName))
+            if (DipoleAPI.GetSettingValueByName("RetryMax", ref szValueByName))
             {
                 this.tBox_RetryMax.Text = szValueByName;
             }
-            if (DipoleAPI.GetSettingValueByName("DelayTime", out szValueByName))
+            if (DipoleAPI.GetSettingValueByName("DelayTime", ref szValueByName))
             {
                 this.tBox_DelayTime.Text = szValueByName;
             }
-            if (DipoleAPI.GetSettingValueByName("TimeOut", out szValueByName))
+            if (DipoleAPI.GetSettingValueByName("TimeOut", ref szValueByName))
             {
                 this.tBox_TimeOut.Text = szValueByName;
             }
@@ -163,7 +163,7 @@ namespace MLCEdit.Dipole
             string szReturnMessage = "";
             // The return value is not checked. The outcome reaches the user only as a resource key
             // in szReturnMessage.
-            DipoleAPI.Connect(this.tBox_ServerIP.Text, out szReturnMessage);
+            DipoleAPI.Connect(this.tBox_ServerIP.Text, ref szReturnMessage);
             this.lbl_Hint.Text = mainForm.ResourcesManager.GetString("Hint") + " : " + mainForm.ResourcesManager.GetString(szReturnMessage);
             // The connection exists only for this test and is closed at once.
             DipoleAPI.Disconnect();
@@ -183,7 +183,7 @@ namespace MLCEdit.Dipole
             string[] szSettingName = new string[4] { "ServerIP", "RetryMax", "DelayTime", "TimeOut" };
             string[] szSettingValue = new string[4] { this.tBox_ServerIP.Text, this.tBox_RetryMax.Text, this.tBox_DelayTime.Text, this.tBox_TimeOut.Text, };
             // On failure the flag stays Dirty, so closing the form will offer to save again.
-            if (!DipoleAPI.SetSettingValueByName(szSettingName, szSettingValue, out szReturnMessage))
+            if (!DipoleAPI.SetSettingValueByName(szSettingName, szSettingValue, ref szReturnMessage))
             {
                 this.lbl_Hint.Text = hintMessage + mainForm.ResourcesManager.GetString("SaveFail") + ", " + mainForm.ResourcesManager.GetString(szReturnMessage) + mainForm.ResourcesManager.GetString("Edit_ExpressError");
                 return;
@@ -250,7 +250,7 @@ namespace MLCEdit.Dipole
             // Same name and value pairing as btn_Save_Click. Keep both lists in step.
             string[] szSettingName = new string[4] { "ServerIP", "RetryMax", "DelayTime", "TimeOut" };
             string[] szSettingValue = new string[4] { this.tBox_ServerIP.Text, this.tBox_RetryMax.Text, this.tBox_DelayTime.Text, this.tBox_TimeOut.Text, };
-            if (!DipoleAPI.SetSettingValueByName(szSettingName, szSettingValue, out szReturnMessage))
+            if (!DipoleAPI.SetSettingValueByName(szSettingName, szSettingValue, ref szReturnMessage))
             {
                 this.lbl_Hint.Text = hintMessage + mainForm.ResourcesManager.GetString("SaveFail") + ", " + mainForm.ResourcesManager.GetString(szReturnMessage) + mainForm.ResourcesManager.GetString("Edit_ExpressError");
             }

@@ -7,7 +7,6 @@ using MLCEdit.Enum.PLC;
 using MLCEdit.Dialog;
 using MLCEdit.Enum;
 using MLCEdit.Enum.System;
-using MLCEdit.Enum.API.MLCEditDLL;
 
 using Microsoft.Win32;
 

@@ -9,7 +9,6 @@ using System.Drawing.Printing;
 
 using MLCEdit.Tools;
 
-using NSDeviceSrvLib;
 using Microsoft.Win32;
 
 namespace MLCEdit.Tools

@@ -11,7 +11,6 @@ using MLCEdit.Tools;
 using MLCEdit.Enum.PLC;
 using MLCEdit.Dialog;
 using MLCEdit.Enum;
-using MLCEdit.Enum.API.MLCEditDLL;
 using System.Drawing;
 
 #endregion
@@ -193,9 +192,9 @@ namespace MLCEdit.Tools
             List<int> errRow = new List<int>();    //Error row number
 
             //Connection status for pre, current, and next row
-            TCellNode preNode;
+            TCellNode? preNode;
             TCellNode curNode;
-            TCellNode nextNode;
+            TCellNode? nextNode;
 
             byte preState, nextState;
 
@@ -235,25 +234,25 @@ namespace MLCEdit.Tools
                     // least 4 and preNode is non-null here. The second half of that operation
                     // takes its right corners from the first half.
                     if (xLine)
-                        preState = (byte)(preNode.PlcBuf[j - 4] & 0x03);
+                        preState = (byte)(preNode.Value.PlcBuf[j - 4] & 0x03);
                     else if (preNode != null)
                     {
                         // The right corners of the first half of a two-cell operation are masked
                         // out, because that operation's right edge is on its second cell.
-                        preState = (byte)(preNode.PlcBuf[j] & 0x0C);
-                        if ((plc.plcop_map[preNode.PlcBuf[j + 1]] & CELL_BICELL) == 0)       //上下两行都是主操作码，并且当前行是主操作码，需要检查下一行的码
+                        preState = (byte)(preNode.Value.PlcBuf[j] & 0x0C);
+                        if ((plc.plcop_map[preNode.Value.PlcBuf[j + 1]] & CELL_BICELL) == 0)       //上下两行都是主操作码，并且当前行是主操作码，需要检查下一行的码
                         {
-                            preState |= (byte)(preNode.PlcBuf[j] & 0x03);
+                            preState |= (byte)(preNode.Value.PlcBuf[j] & 0x03);
                         }
                     }
                     if (nextXLine)
-                        nextState = (byte)(nextNode.PlcBuf[j - 4] & 0x03);
+                        nextState = (byte)(nextNode.Value.PlcBuf[j - 4] & 0x03);
                     else if (nextNode != null)
                     {
-                        nextState = (byte)(nextNode.PlcBuf[j] & 0x0C);
-                        if ((plc.plcop_map[nextNode.PlcBuf[j + 1]] & CELL_BICELL) == 0)     //如果上下两行都为主操作码，并且下一行不是，则需要验证下一行的数据情况。
+                        nextState = (byte)(nextNode.Value.PlcBuf[j] & 0x0C);
+                        if ((plc.plcop_map[nextNode.Value.PlcBuf[j + 1]] & CELL_BICELL) == 0)     //如果上下两行都为主操作码，并且下一行不是，则需要验证下一行的数据情况。
                         {
-                            nextState |= (byte)(nextNode.PlcBuf[j] & 0x03);
+                            nextState |= (byte)(nextNode.Value.PlcBuf[j] & 0x03);
                         }
                     }
 
@@ -318,7 +317,7 @@ namespace MLCEdit.Tools
                         {
                             xLine = false;                   //下一个无横线或者主操作码
                         }
-                        else if ((plc.plcop_map[preNode.PlcBuf[j + 1]] & CELL_BICELL) != 0)
+                        else if ((plc.plcop_map[preNode.Value.PlcBuf[j + 1]] & CELL_BICELL) != 0)
                         {
                             xLine = true;
                         }
@@ -329,7 +328,7 @@ namespace MLCEdit.Tools
                         {
                             nextXLine = false;                   //下一个无横线或者主操作码
                         }
-                        else if ((plc.plcop_map[nextNode.PlcBuf[j + 1]] & CELL_BICELL) != 0)
+                        else if ((plc.plcop_map[nextNode.Value.PlcBuf[j + 1]] & CELL_BICELL) != 0)
                         {
                             nextXLine = true;
                         }

@@ -1644,7 +1644,7 @@ namespace MLCEdit.ViewModule
         private void LadderView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // Double-click opens the editor only in normal mode and only inside the drawn grid.
-            if (m_LadderMode != Mode.NormalMode)
+            if (m_LadderMode != Mode.Edit)
             {
                 return;
             }
@@ -1761,7 +1761,7 @@ namespace MLCEdit.ViewModule
                             // normal mode for the edit menu. Other modes raise nothing.
                             OnRequestEdit(m_CursorRow, m_CursorCol, EditType.ShowEnableMenu);
                         }
-                        else if (m_LadderMode == Mode.NormalMode)
+                        else if (m_LadderMode == Mode.Edit)
                         {
                             OnRequestEdit(m_CursorRow, m_CursorCol, EditType.ShowEditMenu);
                         }

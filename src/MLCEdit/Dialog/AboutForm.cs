@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace MLCEdit.Dialog
+{
+    public class AboutForm : Form
+    {
+    }
+}
