@@ -498,9 +498,9 @@ namespace MLCEdit.Tools
 							string s = string.Format ("{0} = \"1;MSG={1}\"",Convert.ToString(i + 20001),lErrMsg[i]);
 
 							if( enc == System.Text.Encoding.GetEncoding ("big5") )
-								s =  Microsoft.VisualBasic.Strings.StrConv (s, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0x409);
+								s =  Strings.StrConv (s, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0x409);
 							else if( enc == System.Text.Encoding.GetEncoding ("gb2312") )
-								s = Microsoft.VisualBasic.Strings.StrConv (s, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0x804);//convert RC lang.	
+								s = Strings.StrConv (s, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0x804);//convert RC lang.	
 
 							fp.WriteLine(s);
 						}
@@ -538,13 +538,13 @@ namespace MLCEdit.Tools
 						// text is written.
 						if( enc == System.Text.Encoding.GetEncoding ("big5") )
 						{
-							shortcmt =  Microsoft.VisualBasic.Strings.StrConv (shortcmt, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0x409);
-							longcmt =  Microsoft.VisualBasic.Strings.StrConv (longcmt, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0x409);
+							shortcmt =  Strings.StrConv (shortcmt, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0x409);
+							longcmt =  Strings.StrConv (longcmt, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 0x409);
 						}
 						else if( enc == System.Text.Encoding.GetEncoding ("gb2312") )
 						{
-							shortcmt = Microsoft.VisualBasic.Strings.StrConv (shortcmt, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0x804);//convert RC lang.	
-							longcmt = Microsoft.VisualBasic.Strings.StrConv (longcmt, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0x804);//convert RC lang.	
+							shortcmt = Strings.StrConv (shortcmt, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0x804);//convert RC lang.	
+							longcmt = Strings.StrConv (longcmt, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0x804);//convert RC lang.	
 						}
 						shortcmt = string.Format ("\"{0}\"",shortcmt);
 						longcmt = string.Format ("\"{0}\"",longcmt);
