@@ -153,7 +153,7 @@ public partial class mainForm : System.Windows.Forms.Form
 					}
 					else if (newProgramComment.Length > 0)
 					{
-						Tools.Ladder.GetProgramRowBoundary(oldLabel, ref startRow, ref endRow);
+						Tools.Ladder.GetProgramRowBoundary(newLabel, ref startRow, ref endRow);
 						InsertProgramCommentLine(newProgramComment, newLabel, startRow, 3);
 					}
 					FireProgramChanged(newLabel, false);
