@@ -53,7 +53,7 @@ namespace MLCEdit.Dipole
         /// </summary>
         private static readonly string m_CNCLadderFile = "DiskC\\OpenCNC\\Ladder\\cnc.lad";
         private static readonly string m_CNCTmpLadderFile = "\\DiskC\\ServerTmp\\Tmp\\Ladder\\cnc.lad";
-        private static Regex m_IPRegex = new Regex("^[0-9]{1,3}.[0-9]{1,3}.[0-9]{1,3}.[0-9]{1,3}$");
+        private static Regex m_IPRegex = new Regex(@"^((25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])\.){3}(25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])$");
 
         //
         // Error Msg
@@ -316,6 +316,7 @@ namespace MLCEdit.Dipole
             XmlElement Retry = xmldoc.CreateElement("RetryMax"); Retry.InnerText = "3"; rootNode.AppendChild(Retry);
             XmlElement Delay = xmldoc.CreateElement("DelayTime"); rootNode.AppendChild(Delay); Delay.InnerText = "3000";
             XmlElement Time = xmldoc.CreateElement("TimeOut"); Time.InnerText = "5000"; rootNode.AppendChild(Time);
+            Directory.CreateDirectory(m_AssemblyDir + "\\Dipole");
             xmldoc.Save(m_DipoleInfoFile);
         }
 
