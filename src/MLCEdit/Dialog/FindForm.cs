@@ -373,7 +373,14 @@ namespace MLCEdit.Dialog
                 case GroupType.Contact:
                 case GroupType.Coil:
                     int deviceNo;
-                    if (plcop.op1addrmode != OperandType.ConstValue)
+                    // Timer and counter contacts hold the bare TM/CT number.
+                    if (plcop.op1addrmode == OperandType.Timer || plcop.op1addrmode == OperandType.Counter)
+                    {
+                        deviceNo = plc.GetDeviceInfo(szReplaceString).deviceNO;
+                        Buf[2] = plc.InttoHighByte(deviceNo);
+                        Buf[3] = plc.InttoLowByte(deviceNo);
+                    }
+                    else if (plcop.op1addrmode != OperandType.ConstValue)
                     {
                         deviceNo = 0;
                         try

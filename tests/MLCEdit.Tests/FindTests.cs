@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MLCEdit.Dialog;
+using MLCEdit.Tools;
+using NUnit.Framework;
+
+namespace MLCEdit.Tests
+{
+    public class FindTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        const int R614_4 = 4096 + 614 * 32 + 4;
+        static readonly string Dir = Path.Combine(Path.GetTempPath(), "findtests", "M1", "DiskC");
+        static readonly string File1 = Path.Combine(Dir, "sample.lad");
+
+        // A row of cells (column, opcode, operand word); other columns are horizontal links.
+        static TCellNode Row(params int[] cells)
+        {
+            TCellNode n = new TCellNode { PlcBuf = new byte[40] };
+            for (int c = 0; c < 10; c++) n.PlcBuf[c * 4 + 1] = 13;
+            for (int i = 0; i < cells.Length; i += 3)
+            {
+                n.PlcBuf[cells[i] * 4 + 1] = (byte)cells[i + 1];
+                n.PlcBuf[cells[i] * 4 + 2] = plc.InttoHighByte(cells[i + 2]);
+                n.PlcBuf[cells[i] * 4 + 3] = plc.InttoLowByte(cells[i + 2]);
+            }
+            return n;
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        // Main: I5 -| |- O5, R614.4 and CT5 contacts, R614.4 coil, END; subprogram P1 uses R614.4 twice.
+        [OneTimeSetUp]
+        public void WriteSample()
+        {
+            Directory.CreateDirectory(Dir);
+            mainForm f = new mainForm("");
+            Ladder.Data.Clear();
+            Ladder.Data.AddRange(new object[] { Row(0, 1, 5, 9, 14, 517), Row(0, 1, R614_4, 1, 11, 5, 9, 14, R614_4), Row(0, 207, 0),
+                new TCellNode { isComment = true, CommentType = 3, Comment = "Sub one", PlcBuf = new byte[40] },
+                Row(0, 213, 0x3150), Row(0, 3, R614_4, 9, 14, R614_4), Row(0, 208, 0) });
+            Call(f, "SaveFile", File1);
+        }
+
+        [Test]
+        public void FindSwitchesPutCursorOnFirstUseAndSilentSearchReturns()
+        {
+            mainForm f = new mainForm(File1, "R614.4", false);
+            Assert.AreEqual(new Point(0, 1), f.CursorPos);
+            mainForm s = new mainForm(Dir.Replace('/', '\\') + "\\sample.lad", "R0614.04", true);
+            Assert.IsFalse(s.Visible);
+        }
+
+        // Runs a FindForm click handler, closing any message box it shows and returning its text.
+        static string Click(FindForm ff, string handler)
+        {
+            string shown = null;
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (o, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList()) { shown = (string)m.GetType().GetField("msgbox_text", Any).GetValue(m); m.Close(); } };
+            t.Start();
+            Call(ff, handler, ff, EventArgs.Empty);
+            t.Stop();
+            return shown;
+        }
+
+        static string Operand(int row, int col)
+        {
+            return plc.GetPrintString(plc.GetOperand(0, plc.MapPlcOp(((TCellNode)Ladder.Data[row]).PlcBuf[col * 4 + 1]).op1addrmode, col * 4 + 2, ((TCellNode)Ladder.Data[row]).PlcBuf));
+        }
+
+        [Test]
+        public void FindReplaceAndGroupReplaceChangeExactlyTheUses()
+        {
+            mainForm f = new mainForm(File1);
+            FindForm ff = new FindForm(FindForm.Page.Replace) { Owner = f };
+            ff.FindInput.Text = "X9";
+            StringAssert.Contains(" is not a valid cell name.", Click(ff, "CommentFindNext_Click"));
+            ff.FindInput.Text = "R0614.04";
+            Assert.IsNull(Click(ff, "CommentFindNext_Click"));
+            Assert.AreEqual(new Point(0, 1), f.CursorPos);
+            ff.ReplaceInput.Text = "R7.1";
+            Assert.IsNull(Click(ff, "buttonReplace_Click"));
+            Assert.AreEqual("R7.1", Operand(1, 9));
+            Assert.AreEqual("R614.4", Operand(1, 0));
+            StringAssert.StartsWith("3 occurrence", Click(ff, "buttonReplaceAll_Click"));
+            Assert.AreEqual(new[] { "I5", "R7.1", "CT5", "R7.1", "R7.1", "R7.1" }, new[] { Operand(0, 0), Operand(1, 0), Operand(1, 1), Operand(1, 9), Operand(5, 0), Operand(5, 9) });
+        }
+    }
+}
