@@ -93,5 +93,48 @@ namespace MLCEdit.Tests
             StringAssert.StartsWith("3 occurrence", Click(ff, "buttonReplaceAll_Click"));
             Assert.AreEqual(new[] { "I5", "R7.1", "CT5", "R7.1", "R7.1", "R7.1" }, new[] { Operand(0, 0), Operand(1, 0), Operand(1, 1), Operand(1, 9), Operand(5, 0), Operand(5, 9) });
         }
+    
+        static void EditSub(mainForm f, string oldLabel, string newLabel, string comment, string type)
+        {
+            Type t = typeof(mainForm).Assembly.GetType("MLCEdit.ViewModule.FileManageTreeView+EEditType");
+            Call(f, "m_FileManageTreeView_OnSubProgramRequestEdit", oldLabel, newLabel, comment, System.Enum.Parse(t, type));
+        }
+
+        [Test]
+        public void SubprogramsAddRenamePasteDeleteAndSave()
+        {
+            mainForm f = new mainForm(File1);
+            EditSub(f, "", "P2", "Two", "AddSubProgram");
+            EditSub(f, "P2", "P3", "Three", "EditSubProgram");
+            EditSub(f, "P1", "Sub one (P1_Copy)", "Sub one", "PasteSubProgram");
+            EditSub(f, "P1_Copy", "P4", "Four", "EditSubProgram");
+            CollectionAssert.AreEqual(new[] { "sample.lad", "P1", "P3", "P4" }, Ladder.ProgramNameList);
+            Assert.AreEqual(1, Ladder.GetRowIndexInProgram(13)); // second body row of the copy
+            EditSub(f, "P3", "", "Three", "DeleteSubProgram");
+            string file2 = Path.Combine(Dir, "sub.lad");
+            Call(f, "SaveFile", file2);
+            mainForm g = new mainForm(file2);
+            CollectionAssert.AreEqual(new[] { "sub.lad", "P1", "P4" }, Ladder.ProgramNameList);
+            Assert.AreEqual(new[] { "Sub one", "Four" }, new[] { 3, 7 }.Select(r => ((TCellNode)Ladder.Data[r]).Comment).ToArray());
+        }
+
+        [Test]
+        public void PositionListJumpsToEachUse()
+        {
+            mainForm f = new mainForm(File1);
+            Control pos = (Control)typeof(mainForm).GetField("m_CellPosListView", Any).GetValue(f);
+            Call(pos, "Update", "R614.4");
+            ListView list = (ListView)pos.GetType().GetField("CellListView", Any).GetValue(pos);
+            Assert.AreEqual(4, list.Items.Count);
+            f.Show();
+            var cursors = new List<Point>();
+            for (int i = 0; i < 4; i++)
+            {
+                list.Items[i].Selected = true;
+                Call(pos, "listViewDetail_DoubleClick", list, EventArgs.Empty);
+                cursors.Add(f.CursorPos);
+            }
+            Assert.AreEqual(new[] { new Point(0, 1), new Point(9, 1), new Point(0, 5), new Point(9, 5) }, cursors);
+        }
     }
 }
