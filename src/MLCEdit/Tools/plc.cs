@@ -201,10 +201,12 @@ namespace MLCEdit.Tools
 
         /// <summary>
         /// Drops leading zeros from the number and the bit ("R0614.04" gives "R614.4"). Anything
-        /// that is not a device name comes back unchanged.
+        /// that is not a device name comes back unchanged; null (an operand a cell lacks) gives "".
         /// </summary>
         public static string GetPrintString(string name)
         {
+            if (name == null)
+                return "";
             Match m = DeviceName.Match(name);
             if (!m.Success)
                 return name;
