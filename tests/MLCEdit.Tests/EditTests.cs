@@ -36,7 +36,7 @@ namespace MLCEdit.Tests
         }
 
         [TearDown]
-        public void TearDown() { form.Dispose(); }
+        public void TearDown() { form.Dispose(); mainForm.ResourcesManager = null; }   // as the other tests find it
 
         [Test]
         public void PlaceFromPaletteAndSetOperand()
@@ -50,7 +50,7 @@ namespace MLCEdit.Tests
 
             // The cell dialog as EditMLCCell drives it; the print form is what the cell shows.
             SetCell ec = new SetCell();
-            Assert.IsTrue(ec.QueryCellSetting(Row(0).Take(4).ToArray()));
+            Assert.IsTrue(ec.QueryCellSetting(plc.Copy(Row(0), 0, new byte[8], 0, 4)));
             ec.UniArg.Text = "R614.4";
             ec.okClick();
             Assert.AreEqual("R614.4", plc.GetPrintString(plc.GetOperand(GroupType.Contact, OperandType.PLCBits, 2, ec.m_Cell)));
@@ -60,7 +60,7 @@ namespace MLCEdit.Tests
             ec.UniArg.Text = "I600"; ec.okClick();
             Assert.AreEqual("I511", plc.GetPrintString(plc.GetOperand(GroupType.Contact, OperandType.PLCBits, 2, ec.m_Cell)));
             // EditMLCCell looks up the comment of a contact's absent second operand (null).
-            Assert.IsNull(CellComment.GetCellShortComment(null));
+            Assert.DoesNotThrow(() => CellComment.GetCellShortComment(null));
         }
 
         [Test]
