@@ -371,6 +371,9 @@ namespace MLCEdit.Dipole
                 m_ErrorMsgThread = new Thread(new ThreadStart(ErrorMsgProcess));
                 m_ErrorMsgThread.Start();
             }
+            // Waits until ErrorMsgProcess has set the form after TCPRetried cleared it.
+            while (m_TCPErrorBox == null)
+                Thread.Sleep(100);
             // With RetryMax 3, the fourth call cancels: the dialog is closed, its thread is joined
             // and the connection dropped.
             if (m_nRetryCount > m_nRetryMax)
@@ -381,9 +384,6 @@ namespace MLCEdit.Dipole
                 Disconnect();
                 return;
             }
-            // Waits until ErrorMsgProcess has set the form after TCPRetried cleared it.
-            while (m_TCPErrorBox == null)
-                Thread.Sleep(100);
             string ShortMsg = ErrorCodeHelp(uErrorNO);
             string ErrMsg = mainForm.ResourcesManager.GetString("TCPMsg_RetryConnect") + ": " + m_nRetryCount.ToString();
             if (ShortMsg != null)
