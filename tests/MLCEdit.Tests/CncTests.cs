@@ -29,10 +29,7 @@ namespace MLCEdit.Tests
         }
 
         [OneTimeTearDown]
-        public void RestoreOnce()
-        {
-            mainForm.ResourcesManager = m_OldResources;
-        }
+        public void RestoreOnce() { mainForm.ResourcesManager = m_OldResources; }
 
         [SetUp]
         public void SetUp()
@@ -59,10 +56,8 @@ namespace MLCEdit.Tests
             Directory.Delete(Path.Combine(TestContext.CurrentContext.TestDirectory, "Dipole"), true);
             Assert.IsTrue(Save("127.0.0.1", "2"));
             string ip = "", retry = "", err = "";
-            Assert.IsTrue(DipoleAPI.GetSettingValueByName("ServerIP", ref ip));
-            Assert.IsTrue(DipoleAPI.GetSettingValueByName("RetryMax", ref retry));
-            Assert.AreEqual("127.0.0.1", ip);
-            Assert.AreEqual("2", retry);
+            Assert.IsTrue(DipoleAPI.GetSettingValueByName("ServerIP", ref ip) && DipoleAPI.GetSettingValueByName("RetryMax", ref retry));
+            Assert.AreEqual(new[] { "127.0.0.1", "2" }, new[] { ip, retry });
 
             Assert.IsFalse(DipoleAPI.SetSettingValueByName(new[] { "ServerIP" }, new[] { "300.1.1.1" }, ref err));
             Assert.AreEqual("300.1.1.1", err);
@@ -125,13 +120,10 @@ namespace MLCEdit.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             DipoleAPI.OnTransferFinishedEventHandler handler = delegate (string msg) { finished = msg; done.Set(); };
             DipoleAPI.OnTransferFinished += handler;
-            try
-            {
-                Assert.IsTrue(start(ref err), err);
-                Assert.IsTrue(done.WaitOne(5000));
-            }
-            finally { DipoleAPI.OnTransferFinished -= handler; }
+            bool started = start(ref err) && done.WaitOne(5000);
+            DipoleAPI.OnTransferFinished -= handler;
             DipoleAPI.Disconnect();
+            Assert.IsTrue(started, err);
             return finished;
         }
 

@@ -59,10 +59,10 @@ namespace MLCEdit.Dipole
         // Error Msg
         private static Thread m_ErrorMsgThread = null;
         /// <summary>
-        /// Created once here, but ErrorMsgProcess replaces it with a new instance and TCPRetried
-        /// disposes it and sets it to null, so it may be null between retry runs.
+        /// Set by ErrorMsgProcess for each retry run (TCPRetrying waits for it, so the first
+        /// message reaches the box shown); TCPRetried disposes it and sets it to null.
         /// </summary>
-        private static Frm_TCPErrorBox m_TCPErrorBox = new Frm_TCPErrorBox();
+        private static Frm_TCPErrorBox m_TCPErrorBox = null;
 
         // Method
 
