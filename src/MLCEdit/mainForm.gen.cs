@@ -385,7 +385,7 @@ namespace MLCEdit
 			totalRecords =Ladder.Data.Count-1;
 
 			saveFileDialog.FileName = Path.GetFileNameWithoutExtension(EditFilename);
-			saveFileDialog.Filter = "*.pdf|PDF Files";
+			saveFileDialog.Filter = "PDF Files|*.pdf";
 			if (saveFileDialog.ShowDialog()== DialogResult.OK)
 			{				
   				Document document = new Document();
