@@ -214,7 +214,7 @@ namespace Microsoft.Office.Interop.Word
         public Range Range { get { return new Range(this); } }
 
         /// <summary>The cell takes over the rest of its row.</summary>
-        public void Merge(Cell mergeTo) { mergeTo.MergedInto = this; }
+        public void Merge(Cell mergeTo) { MergedInto = mergeTo; }
     }
 
     public class Table
@@ -290,17 +290,9 @@ namespace Microsoft.Office.Interop.Word
                     {
                         right += (int)(table.Columns[c + 1].Width * 20);
                         Cell cell = table.Cells[r, c];
-                        if (cell.MergedInto != null && cells.Count > 0)
-                            continue;
-                        bool merged = false;
-                        for (int k = c + 1; k < table.Cells.GetLength(1); k++)
-                            merged |= table.Cells[0, k].MergedInto == cell;
-                        if (merged)
-                        {
-                            for (int k = c + 1; k < table.Cells.GetLength(1); k++)
-                                right += (int)(table.Columns[k + 1].Width * 20);
-                            c = table.Cells.GetLength(1);
-                        }
+                        if (cell.MergedInto != null)
+                            for (c++; c < table.Cells.GetLength(1); c++)
+                                right += (int)(table.Columns[c + 1].Width * 20);
                         rtf.Append(@"\clbrdrt\brdrs\clbrdrl\brdrs\clbrdrb\brdrs\clbrdrr\brdrs\cellx").Append(right);
                         cells.Add(cell);
                     }
