@@ -930,8 +930,9 @@ namespace MLCEdit
 
             if (varcmt)	//寫變數注解內容
             {
-                // The comment file name replaces the extension after the last '.' with "LC".
-                szFilename = szFilename.Substring(0, szFilename.LastIndexOf(".") + 1) + "LC";
+                // The comment file name replaces the extension after the last '.' with "lc", the
+                // name Openfile reads.
+                szFilename = szFilename.Substring(0, szFilename.LastIndexOf(".") + 1) + "lc";
                 if (varcmtnewfmt)   // 新格式
                 {
                     // In the new format the separate comment file is deleted. The variable
@@ -1008,10 +1009,9 @@ namespace MLCEdit
                 {
                     foreach (Cell pCell in pTempCellList)
                     {
-                        // This path assumes both comments are non-null. Only non-empty entries are
-                        // written, converted to Traditional Chinese, in the same
-                        // <name><short><long> form that Openfile parses.
-                        if (pCell.ShortComment.Length > 0 || pCell.LongComment.Length > 0)
+                        // Only non-empty entries are written, converted to Traditional Chinese, in
+                        // the same <name><short><long> form that Openfile parses.
+                        if (!string.IsNullOrEmpty(pCell.ShortComment) || !string.IsNullOrEmpty(pCell.LongComment))
                         {
                             pCell.ShortComment = Strings.StrConv(pCell.ShortComment, VbStrConv.TraditionalChinese, 1033);
                             pCell.LongComment = Strings.StrConv(pCell.LongComment, VbStrConv.TraditionalChinese, 1033);

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using MLCEdit.Tools;
+using NUnit.Framework;
+
+namespace MLCEdit.Tests
+{
+    public class FileTests
+    {
+        private string dir, lad;
+
+        [SetUp]
+        public void SetUp()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "mlcfiles" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            lad = Path.Combine(dir, "T.lad");
+        }
+
+        [TearDown]
+        public void TearDown() { Directory.Delete(dir, true); }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length
+                    && x.GetParameters().Zip(args, (p, a) => p.ParameterType.IsInstanceOfType(a)).All(ok => ok));
+            return m.Invoke(o, args);
+        }
+
+        private static TCellNode Row(int i) { return (TCellNode)Ladder.Data[i]; }
+
+        // Main: contacts I1 and C5 with coil O2, a comment row, END; subprogram SUB1 with contact I1, RTS.
+        private static mainForm Build()
+        {
+            mainForm f = new mainForm("");
+            Call(f, "InsertEmptyLine", 0);
+            byte[] b = Row(0).PlcBuf;
+            b[1] = 1; b[2] = 1; b[5] = 3; b[6] = 0x05; b[7] = 4; b[37] = 14; b[38] = 2; b[39] = 2;
+            for (int c = 2; c < 9; c++) b[c * 4 + 1] = 13;
+            Call(f, "InsertProgramCommentLine", "第一行註解", "", 1, 1);
+            Call(f, "InsertLABELLine", "SUB1", 3);
+            Call(f, "InsertEmptyLine", 4);
+            Row(4).PlcBuf[1] = 1; Row(4).PlcBuf[2] = 1;
+            Call(f, "InsertRTSLine", "SUB1", 5);
+            CellComment.Clear();
+            for (int i = 0; i < Ladder.Data.Count; i++) Call(f, "AddCellCommentOnLine", i);
+            CellComment.EditCellComment("I1", "啟動", "啟動按鈕");
+            CellComment.EditCellComment("O2", "燈號", "");
+            return f;
+        }
+
+        private static void AssertProgram()
+        {
+            Assert.AreEqual(6, Ladder.Data.Count);
+            Assert.AreEqual(new byte[] { 1, 3, 13, 14 }, new[] { Row(0).PlcBuf[1], Row(0).PlcBuf[5], Row(0).PlcBuf[9], Row(0).PlcBuf[37] });
+            Assert.IsTrue(Row(1).isComment);
+            Assert.AreEqual("第一行註解", Row(1).Comment);
+            Assert.AreEqual(new byte[] { 207, 213, 1, 208 }, new[] { 2, 3, 4, 5 }.Select(i => Row(i).PlcBuf[1]).ToArray());
+            CollectionAssert.AreEqual(new[] { "T.lad", "SUB1" }, Ladder.ProgramNameList);
+            Assert.AreEqual(new[] { "啟動", "啟動按鈕", "燈號" }, new[] { CellComment.GetCellShortComment("I1"), CellComment.GetCellLongComment("I1"), CellComment.GetCellShortComment("O2") });
+        }
+
+        [Test]
+        public void SaveWritesRecordsCommentsAndEndThenOpenAndMinusFReadBack()
+        {
+            Call(Build(), "SaveFile", lad);
+            byte[] bytes = File.ReadAllBytes(lad);
+            Assert.AreEqual(2, bytes.Length % 40);
+            Assert.AreEqual(new byte[] { 0x00, 0xFE }, bytes.Skip(bytes.Length - 2).ToArray());
+            Assert.AreEqual(new byte[] { 0, 0, 10, 1 }, bytes.Skip(40).Take(4).ToArray());   // row comment: 10 Big5 bytes, type 1
+            Assert.AreEqual(Encoding.GetEncoding("big5").GetBytes("第一"), bytes.Skip(46).Take(2).Concat(bytes.Skip(50).Take(2)).ToArray());
+            Assert.AreEqual(new byte[] { 2, 4 }, new[] { bytes[6 * 40 + 3], bytes[10 * 40 + 3] }); // version record, variable comment
+
+            mainForm f = new mainForm(lad);
+            AssertProgram();
+            Call(f, "CmdCloseFileClick", f, EventArgs.Empty);
+            Assert.AreEqual(1, Ladder.Data.Count);
+            Call(f, "OpenfileByUser", lad);
+            AssertProgram();
+        }
+
+        [Test]
+        public void SaveAsSeparatedWritesLcSidecarThatOpenReads()
+        {
+            mainForm f = Build();
+            Call(f, "SaveFile", lad, true, false);
+            string lc = File.ReadAllText(Path.Combine(dir, "T.lc"));
+            StringAssert.Contains("<I1><啟動><啟動按鈕>", lc);
+            Call(f, "Openfile", lad);
+            AssertProgram();
+        }
+    }
+}
