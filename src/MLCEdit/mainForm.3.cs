@@ -199,7 +199,7 @@ namespace MLCEdit
                             foreach (Cell cell in list)
                             {
                                 // Only cells with a short or long comment are written.
-                                if (cell.ShortComment.Length > 0 || cell.LongComment.Length > 0)
+                                if (!string.IsNullOrEmpty(cell.ShortComment) || !string.IsNullOrEmpty(cell.LongComment))
                                 {
                                     tdos.SetVarCmt(cell.Name, cell.ShortComment, cell.LongComment);
                                 }

@@ -22,7 +22,11 @@ namespace MLCEdit.Tests
         }
 
         [TearDown]
-        public void TearDown() { Directory.Delete(dir, true); }
+        public void TearDown()
+        {
+            Directory.Delete(dir, true);
+            mainForm.ResourcesManager = null;   // set by every mainForm; LadderTests expects the bare key
+        }
 
         private static object Call(object o, string name, params object[] args)
         {
@@ -93,6 +97,100 @@ namespace MLCEdit.Tests
             StringAssert.Contains("<I1><啟動><啟動按鈕>", lc);
             Call(f, "Openfile", lad);
             AssertProgram();
+        }
+
+        // Runs act and closes the first message box it shows from a timer; returns the box's texts.
+        private static string Answer(Action act)
+        {
+            string text = null;
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (o, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    text = string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(box)));
+                    t.Stop(); box.Close();
+                }
+            };
+            t.Start(); act(); t.Stop();
+            return text;
+        }
+
+        [Test]
+        public void DropOfNonLadderIsRefusedAndRecentFileReopens()
+        {
+            Call(Build(), "SaveFile", lad);
+            mainForm f = new mainForm(lad);
+            string txt = Path.Combine(dir, "a.txt");
+            File.WriteAllText(txt, "not a ladder");
+            DataObject files = new DataObject(DataFormats.FileDrop, new[] { txt });
+            string msg = Answer(() => Call(f, "mainForm_DragDrop", f, new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.All)));
+            StringAssert.Contains(mainForm.ResourcesManager.GetString("ErrorString_3"), msg);
+            AssertProgram();
+
+            Call(f, "CmdCloseFileClick", f, EventArgs.Empty);
+            MenuItem recent = (MenuItem)typeof(mainForm).GetField("menuItemRecentFiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+            Assert.AreEqual(lad, recent.MenuItems[0].Text);
+            recent.MenuItems[0].PerformClick();
+            AssertProgram();
+            string log = Path.Combine(Path.GetDirectoryName(typeof(mainForm).Assembly.Location), "History.log");
+            StringAssert.EndsWith("Open File:" + lad, File.ReadAllLines(log).Last());
+        }
+
+        [Test]
+        public void CommentRowsDecodeAsBig5OrGB2312()
+        {
+            mainForm f = Build();
+            Call(f, "SaveFile", lad);
+            byte[] bytes = File.ReadAllBytes(lad);
+            byte[] gb = Encoding.GetEncoding("gb2312").GetBytes("第一行注释");   // same 10 bytes as the Big5 text
+            for (int k = 0; k < 10; k++) bytes[46 + k / 2 * 4 + k % 2] = gb[k];
+            File.WriteAllBytes(lad, bytes);
+            Call(f, "Openfile", lad);                                   // Auto: the bytes look like GB2312
+            Assert.AreEqual("第一行注释", Row(1).Comment);
+            Call(f, "menuItem3_Click", f, EventArgs.Empty);             // Big5 forced
+            Assert.AreEqual(Encoding.GetEncoding("big5").GetString(gb), Row(1).Comment);
+            Call(f, "menuItem4_Click", f, EventArgs.Empty);             // GB2312 forced
+            Assert.AreEqual("第一行注释", Row(1).Comment);
+        }
+
+        [Test]
+        public void DosAppFileRoundTrip()
+        {
+            string str = Path.Combine(dir, "APPCHI.STR");
+            TDOSAPP_File tdos = new TDOSAPP_File();
+            tdos.SetVarCmt("R41.3", "潤滑", "潤滑油不足");
+            tdos.SetVarCmt("I1", "啟動", "啟動按鈕");
+            tdos.SetErrMsg(20020, "潤滑油不足");                       // R41.3: 20001 + 16 + 3
+            Assert.AreEqual("", tdos.Save(str, Encoding.GetEncoding("big5")));
+            string text = File.ReadAllText(str, Encoding.GetEncoding("big5"));
+            StringAssert.Contains("20020 = \"1;MSG=潤滑油不足\"", text);
+            StringAssert.Contains("[MLCMapTable]", text);
+            TDOSAPP_File back = new TDOSAPP_File(str, Encoding.GetEncoding("big5"));
+            Assert.AreEqual("潤滑油不足", back.GetErrMsg(20020));
+            string sc, lc;
+            Assert.IsTrue(back.GetVarCmt("I1", out sc, out lc));
+            Assert.AreEqual(new[] { "啟動", "啟動按鈕" }, new[] { sc, lc });
+            CollectionAssert.AreEqual(new[] { "I001", "R041.3" }, back.lVarCmt.Select(v => v.Name));
+        }
+
+        [Test]
+        public void CommentLibraryExportImportAndStandardRanges()
+        {
+            Build();
+            string dat = Path.Combine(dir, "CusComment.dat");
+            CellComment.AddCusCmt2Res().OutputCusRes(dat);
+            StringAssert.Contains("I1\t啟動\t啟動按鈕", File.ReadAllText(dat));
+            CellComment.EditCellComment("I1", "", "");
+            TRegCmtRes res = new TRegCmtRes();
+            res.AddRes(dat, true);
+            res.AddRes(Path.Combine(Path.GetDirectoryName(typeof(mainForm).Assembly.Location), "StdComment.csr"), false);
+            CellComment.ReloadWithRegDefCmt(res);
+            Assert.AreEqual("啟動按鈕", CellComment.GetCellLongComment("I1"));
+            Assert.AreEqual(new[] { "DATA", "INPUT" }, new[] { res.GetCmt("R105").shortComment, res.GetCmt("I7").shortComment });
+            Assert.IsNull(res.GetCmt("R110"));
+            CellComment.ReloadWithRegDefCmt(new TRegCmtRes());
         }
     }
 }
