@@ -205,6 +205,8 @@ namespace MLCEdit.Tools
         /// </summary>
         public static string GetPrintString(string name)
         {
+            if (name == null)
+                return "";
             Match m = DeviceName.Match(name);
             if (!m.Success)
                 return name;
