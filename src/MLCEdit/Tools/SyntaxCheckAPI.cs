@@ -166,7 +166,7 @@ namespace MLCEdit.Tools
 
         /// <summary>
         /// Returns true when the check passes. On failure, nErrLineNo receives the first faulty
-        /// row.
+        /// row, 1-based like the DLL's.
         /// </summary>
         public static bool CheckVerticalConnection(ref int nErrLineNo)
         {
@@ -175,7 +175,7 @@ namespace MLCEdit.Tools
 
             if (!bErrOccur)
             {
-                nErrLineNo = errLineList[0];
+                nErrLineNo = errLineList[0] + 1;
                 return false;
             }
             return bErrOccur;
@@ -352,7 +352,7 @@ namespace MLCEdit.Tools
 
             if (!bErrOccur)
             {
-                nErrLineNo = errLineList[0];
+                nErrLineNo = errLineList[0] + 1;
                 return false;
             }
             return bErrOccur;
