@@ -104,8 +104,6 @@ namespace MLCEdit.Dialog
                         tmpItem.SubItems[1].Text = plc.GetRelayState(DevInfo.status);
                         break;
                 }
-
-                listView_WatchList.Items[i] = tmpItem;
             }
         }
 
