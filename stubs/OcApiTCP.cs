@@ -83,16 +83,14 @@ namespace Syntec.OpenCNC
         {
             public event FileTransferStoppedEventHandler EventStopped;
 
-            /// <summary>Starts the copy on a worker thread; EventStopped follows after Start returns.</summary>
+            /// <summary>Starts the copy on a worker thread, which raises EventStopped when it ends.</summary>
             public bool Start(string localFile, string remoteFile)
             {
                 if (!m_Connected)
                     return false;
                 string remote = MapPath(remoteFile);
-                ManualResetEvent started = new ManualResetEvent(false);
                 Thread worker = new Thread(delegate()
                 {
-                    started.WaitOne();
                     TErrorCode code = TErrorCode.TEC_SUCCESS;
                     try { Copy(localFile, remote); }
                     catch (Exception) { code = TErrorCode.TEC_FILEERROR; }
@@ -101,7 +99,6 @@ namespace Syntec.OpenCNC
                 });
                 worker.IsBackground = true;
                 worker.Start();
-                started.Set();
                 return true;
             }
 
