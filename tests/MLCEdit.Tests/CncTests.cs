@@ -15,7 +15,6 @@ namespace MLCEdit.Tests
     [TestFixture]
     public class CncTests
     {
-        private ResourceManager m_OldResources;
         private string m_OldRoot;
         private string m_Root;
 
@@ -23,13 +22,9 @@ namespace MLCEdit.Tests
         public void InitOnce()
         {
             // As mainForm's constructor does: the retry path reads its texts from here.
-            m_OldResources = mainForm.ResourcesManager;
             mainForm.ResourcesManager = new ResourceManager("MLCEdit.Resources.SystemString", typeof(mainForm).Assembly);
             DipoleAPI.Init();
         }
-
-        [OneTimeTearDown]
-        public void RestoreOnce() { mainForm.ResourcesManager = m_OldResources; }
 
         [SetUp]
         public void SetUp()

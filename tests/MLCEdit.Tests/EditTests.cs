@@ -36,7 +36,7 @@ namespace MLCEdit.Tests
         }
 
         [TearDown]
-        public void TearDown() { form.Dispose(); mainForm.ResourcesManager = null; }   // as the other tests find it
+        public void TearDown() { form.Dispose(); }
 
         [Test]
         public void PlaceFromPaletteAndSetOperand()

@@ -25,7 +25,6 @@ namespace MLCEdit.Tests
         public void TearDown()
         {
             Directory.Delete(dir, true);
-            mainForm.ResourcesManager = null;   // set by every mainForm; LadderTests expects the bare key
         }
 
         private static object Call(object o, string name, params object[] args)

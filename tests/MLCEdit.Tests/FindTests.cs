@@ -50,10 +50,6 @@ namespace MLCEdit.Tests
             Call(f, "SaveFile", File1);
         }
 
-        // mainForm sets the static string table; LadderTests expect it unset.
-        [OneTimeTearDown]
-        public void Unset() { mainForm.ResourcesManager = null; }
-
         [Test]
         public void FindSwitchesPutCursorOnFirstUseAndSilentSearchReturns()
         {

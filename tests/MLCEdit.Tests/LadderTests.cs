@@ -23,6 +23,7 @@ namespace MLCEdit.Tests
         public void SetUp()
         {
             TCellNode comment = new TCellNode { isComment = true, CommentType = 3, Comment = "Init", LabelName = "P1", PlcBuf = new byte[40] };
+            mainForm.ResourcesManager = null;   // no string table: messages come back as their keys
             Ladder.Data.Clear(); Ladder.Data.AddRange(new object[] { Row(1), Row(207), comment, Row(213, "P1"), Row(1), Row(208) });
         }
 
