@@ -26,6 +26,23 @@ namespace MLCEdit.Tests
         private void Cursor(int row, int col) { typeof(mainForm).GetField("m_CursorPos", Any).SetValue(form, new Point(col, row)); }
         private static byte[] Row(int row) { return ((TCellNode)Ladder.Data[row]).PlcBuf; }
 
+        // Runs act; a timer fills the dialog of type T it opens and presses its OK (handler ok), and
+        // closes any message box, returning that box's text.
+        private static string Answer<T>(Action act, Action<T> fill, string ok) where T : Form
+        {
+            string shown = null;
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (o, e) =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
+                { shown = (string)m.GetType().GetField("msgbox_text", Any).GetValue(m); m.Close(); }
+                foreach (T d in Application.OpenForms.OfType<T>().Where(x => x.Visible).ToArray())
+                { fill(d); typeof(T).GetMethod(ok, Any).Invoke(d, new object[] { null, EventArgs.Empty }); }
+            };
+            t.Start(); act(); t.Stop();
+            return shown;
+        }
+
         [SetUp]
         public void SetUp()
         {
@@ -115,6 +132,56 @@ namespace MLCEdit.Tests
             Assert.IsTrue(Get<MenuItem>("menuItemE11").Enabled);
             Call("sbCmdRedo_Click", null, EventArgs.Empty);
             Assert.AreEqual(3, Ladder.Data.Count);
+        }
+
+        [Test]
+        public void InsertSeveralLinesIsOneUndoStep()
+        {
+            Cursor(1, 0);
+            Answer<InsLineForm>(() => Call("CmdInsLineClick", null, EventArgs.Empty), d => d.InsLineInput.Text = "3", "button1_Click");
+            Assert.AreEqual(6, Ladder.Data.Count);
+            Assert.IsTrue(Enumerable.Range(1, 3).All(r => Row(r).All(b => b == 0)));
+            Call("sbCmdUndo_Click", null, EventArgs.Empty);
+            Assert.AreEqual(3, Ladder.Data.Count);
+        }
+
+        [Test]
+        public void DelCellChoicesOnACellWithALinkAbove()
+        {
+            Call("PutMlcCell", new Point(1, 1), (byte)1);
+            Call("PutVerticalConnect", 1, 1);
+            // Cell: the contact goes, the link stays; Line: the link goes, the contact stays; Both.
+            foreach (string choice in new[] { "setDelCell", "setDelLine", "setDelBoth" })
+            {
+                Cursor(1, 1);
+                Answer<DelCell>(() => Call("DeleteCellOnCursor", 0), d => ((RadioButton)typeof(DelCell).GetField(choice).GetValue(d)).Checked = true, "delCellButtonOK_Click");
+                Assert.AreEqual(choice != "setDelLine" ? 0 : 1, Row(1)[5], choice);
+                Assert.AreEqual(choice != "setDelCell" ? 0 : 4, Row(1)[4] & 4, choice);
+                Assert.AreEqual(choice != "setDelCell" ? 0 : 8, Row(0)[4] & 8, choice);
+                Call("sbCmdUndo_Click", null, EventArgs.Empty);
+                Assert.AreEqual(new[] { 1, 4 }, new[] { Row(1)[5], Row(1)[4] & 4 });
+            }
+        }
+
+        [Test]
+        public void GoToRowMovesTheCursorOrSaysOutOfRange()
+        {
+            Answer<GotoRowForm>(() => Call("CmdGotoLineClick", null, EventArgs.Empty), d => d.RowInput.Text = "2", "button1_Click");
+            Assert.AreEqual(1, form.CursorPos.Y);
+            string msg = Answer<GotoRowForm>(() => Call("CmdGotoLineClick", null, EventArgs.Empty), d => d.RowInput.Text = "9", "button1_Click");
+            Assert.That(msg, Is.Not.Empty.And.EqualTo(mainForm.ResourcesManager.GetString("ErrorString_5")));
+            Assert.AreEqual(1, form.CursorPos.Y);
+        }
+
+        [Test]
+        public void CommentEditedInEditViewShowsOnTheCell()
+        {
+            Call("PutMlcCell", new Point(0, 1), (byte)1);
+            Call("AddCellCommentOnCursor", 1, 0);   // as EditMLCCell does for a placed cell
+            Cursor(1, 0);
+            Answer<EditView>(() => Call("mainForm_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Return)),
+                d => { d.NameInput.Text = " Start "; d.CommentInput.Text = "Start push button"; }, "CommentOK_Click");
+            Assert.AreEqual(new[] { "Start", "Start push button" }, new[] { CellComment.GetCellShortComment("I0"), CellComment.GetCellLongComment("I0") });
         }
     }
 }
