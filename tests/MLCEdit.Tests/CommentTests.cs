@@ -1,28 +1,18 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MLCEdit.Dialog;
 using MLCEdit.Tools;
 using MLCEdit.ViewModule;
 using NUnit.Framework;
+using static MLCEdit.Tests.UI;
 
 namespace MLCEdit.Tests
 {
     public class CommentTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         static readonly string Lad = Path.Combine(Path.GetTempPath(), "commenttests", "c.lad");
-
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args); }
-        // Runs act; the first modal form of type T that it shows is handed to answer from a timer.
-        static void Modal<T>(Action act, Action<T> answer) where T : Form
-        {
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (o, e) => { T m = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Modal); if (m != null) { t.Stop(); answer(m); } };
-            t.Start(); act(); t.Stop();
-        }
 
         // Main: I5 -| |- O5; R614.4 and R100.0 contacts, R614.4 coil; END. Cells: column, opcode, operand
         // (R614.4 = 4096 + 614 * 32 + 4, R100.0 = 4096 + 100 * 32, O5 = 512 + 5).
@@ -57,7 +47,7 @@ namespace MLCEdit.Tests
         {
             mainForm f = new mainForm(Lad);
             ListView list = Page(f, "R614.4");
-            Modal<EditView>(() => Call(f, "CmdEditView", f, EventArgs.Empty), ev => { ev.NameInput.Text = "SPINDL"; ev.CommentInput.Text = "Spindle ready relay"; ((Button)typeof(EditView).GetField("CommentOK", Any).GetValue(ev)).PerformClick(); });
+            Answer<EditView>(() => Call(f, "CmdEditView", f, EventArgs.Empty), ev => { ev.NameInput.Text = "SPINDL"; ev.CommentInput.Text = "Spindle ready relay"; ((Button)typeof(EditView).GetField("CommentOK", Any).GetValue(ev)).PerformClick(); });
             Assert.AreEqual(new[] { "SPINDL", "Spindle ready relay" }, new[] { CellComment.GetCellShortComment("R614.4"), CellComment.GetCellLongComment("R614.4") });
             Assert.AreEqual("SPINDL", list.Items.Cast<ListViewItem>().First(i => i.Text == "R614.4").SubItems[1].Text);
             Call(f, "listViewSelAll", f, EventArgs.Empty);
@@ -80,7 +70,7 @@ namespace MLCEdit.Tests
             mainForm f = new mainForm(Lad);
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = Path.GetDirectoryName(typeof(mainForm).Assembly.Location);
-            Modal<Form>(() => Call(f, "menuItemImportStdCmt_Click", f, EventArgs.Empty), box => box.DialogResult = DialogResult.Yes);
+            Answer<Form>(() => Call(f, "menuItemImportStdCmt_Click", f, EventArgs.Empty), box => box.DialogResult = DialogResult.Yes);
             Environment.CurrentDirectory = cwd;
             ListView list = Page(f, "I5");
             Assert.AreEqual(new[] { "INPUT", "Machine input" }, new[] { list.Items[0].SubItems[1].Text, list.Items[0].SubItems[2].Text });

@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MLCEdit.Dialog;
 using MLCEdit.Enum.PLC;
 using MLCEdit.Tools;
 using NUnit.Framework;
+using static MLCEdit.Tests.UI;
 
 namespace MLCEdit.Tests
 {
@@ -14,33 +14,21 @@ namespace MLCEdit.Tests
     public class EditTests
     {
         private mainForm form;
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         private object Call(string name, params object[] args)
         {
-            MethodInfo m = typeof(mainForm).GetMethods(Any).First(x => x.Name == name && x.GetParameters().Length == args.Length);
-            object r = m.Invoke(form, args);
+            object r = UI.Call(form, name, args);
             return name == "PutMlcCell" ? args[0] : r;
         }
         private T Get<T>(string field) { return (T)typeof(mainForm).GetField(field, Any).GetValue(form); }
         private void Cursor(int row, int col) { typeof(mainForm).GetField("m_CursorPos", Any).SetValue(form, new Point(col, row)); }
         private static byte[] Row(int row) { return ((TCellNode)Ladder.Data[row]).PlcBuf; }
 
-        // Runs act; a timer fills the dialog of type T it opens and presses its OK (handler ok), and
-        // closes any message box, returning that box's text.
+        // Runs act; the dialog of type T it opens is filled and its OK handler ok pressed; returns the
+        // text of a message box it shows.
         private static string Answer<T>(Action act, Action<T> fill, string ok) where T : Form
         {
-            string shown = null;
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (o, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
-                { shown = (string)m.GetType().GetField("msgbox_text", Any).GetValue(m); m.Close(); }
-                foreach (T d in Application.OpenForms.OfType<T>().Where(x => x.Visible).ToArray())
-                { fill(d); typeof(T).GetMethod(ok, Any).Invoke(d, new object[] { null, EventArgs.Empty }); }
-            };
-            t.Start(); act(); t.Stop();
-            return shown;
+            return UI.Answer<T>(act, d => { fill(d); UI.Call(d, ok, null, EventArgs.Empty); });
         }
 
         [SetUp]

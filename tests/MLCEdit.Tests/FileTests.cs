@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using MLCEdit.Tools;
 using NUnit.Framework;
+using static MLCEdit.Tests.UI;
 
 namespace MLCEdit.Tests
 {
@@ -25,14 +26,6 @@ namespace MLCEdit.Tests
         public void TearDown()
         {
             Directory.Delete(dir, true);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(x => x.Name == name && x.GetParameters().Length == args.Length
-                    && x.GetParameters().Zip(args, (p, a) => p.ParameterType.IsInstanceOfType(a)).All(ok => ok));
-            return m.Invoke(o, args);
         }
 
         private static TCellNode Row(int i) { return (TCellNode)Ladder.Data[i]; }
@@ -96,24 +89,6 @@ namespace MLCEdit.Tests
             StringAssert.Contains("<I1><啟動><啟動按鈕>", lc);
             Call(f, "Openfile", lad);
             AssertProgram();
-        }
-
-        // Runs act and closes the first message box it shows from a timer; returns the box's texts.
-        private static string Answer(Action act)
-        {
-            string text = null;
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (o, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToArray())
-                {
-                    text = string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(box)));
-                    t.Stop(); box.Close();
-                }
-            };
-            t.Start(); act(); t.Stop();
-            return text;
         }
 
         [Test]

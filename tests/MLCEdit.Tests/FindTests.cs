@@ -3,17 +3,16 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MLCEdit.Dialog;
 using MLCEdit.Tools;
 using NUnit.Framework;
+using static MLCEdit.Tests.UI;
 
 namespace MLCEdit.Tests
 {
     public class FindTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         const int R614_4 = 4096 + 614 * 32 + 4;
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "findtests", "M1", "DiskC");
         static readonly string File1 = Path.Combine(Dir, "sample.lad");
@@ -30,11 +29,6 @@ namespace MLCEdit.Tests
                 n.PlcBuf[cells[i] * 4 + 3] = plc.InttoLowByte(cells[i + 2]);
             }
             return n;
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
         }
 
         // Main: I5 -| |- O5, R614.4 and CT5 contacts, R614.4 coil, END; subprogram P1 uses R614.4 twice.
@@ -59,18 +53,6 @@ namespace MLCEdit.Tests
             Assert.IsFalse(s.Visible);
         }
 
-        // Runs a FindForm click handler, closing any message box it shows and returning its text.
-        static string Click(FindForm ff, string handler)
-        {
-            string shown = null;
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (o, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList()) { shown = (string)m.GetType().GetField("msgbox_text", Any).GetValue(m); m.Close(); } };
-            t.Start();
-            Call(ff, handler, ff, EventArgs.Empty);
-            t.Stop();
-            return shown;
-        }
-
         static string Operand(int row, int col)
         {
             return plc.GetPrintString(plc.GetOperand(0, plc.MapPlcOp(((TCellNode)Ladder.Data[row]).PlcBuf[col * 4 + 1]).op1addrmode, col * 4 + 2, ((TCellNode)Ladder.Data[row]).PlcBuf));
@@ -82,15 +64,15 @@ namespace MLCEdit.Tests
             mainForm f = new mainForm(File1);
             FindForm ff = new FindForm(FindForm.Page.Replace) { Owner = f };
             ff.FindInput.Text = "X9";
-            StringAssert.Contains(" is not a valid cell name.", Click(ff, "CommentFindNext_Click"));
+            StringAssert.Contains(" is not a valid cell name.", Answer(() => Call(ff, "CommentFindNext_Click", ff, EventArgs.Empty)));
             ff.FindInput.Text = "R0614.04";
-            Assert.IsNull(Click(ff, "CommentFindNext_Click"));
+            Assert.IsNull(Answer(() => Call(ff, "CommentFindNext_Click", ff, EventArgs.Empty)));
             Assert.AreEqual(new Point(0, 1), f.CursorPos);
             ff.ReplaceInput.Text = "R7.1";
-            Assert.IsNull(Click(ff, "buttonReplace_Click"));
+            Assert.IsNull(Answer(() => Call(ff, "buttonReplace_Click", ff, EventArgs.Empty)));
             Assert.AreEqual("R7.1", Operand(1, 9));
             Assert.AreEqual("R614.4", Operand(1, 0));
-            StringAssert.StartsWith("3 occurrence", Click(ff, "buttonReplaceAll_Click"));
+            StringAssert.StartsWith("3 occurrence", Answer(() => Call(ff, "buttonReplaceAll_Click", ff, EventArgs.Empty)));
             Assert.AreEqual(new[] { "I5", "R7.1", "CT5", "R7.1", "R7.1", "R7.1" }, new[] { Operand(0, 0), Operand(1, 0), Operand(1, 1), Operand(1, 9), Operand(5, 0), Operand(5, 9) });
         }
     

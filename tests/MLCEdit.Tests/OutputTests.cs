@@ -1,18 +1,17 @@
 using System;
 using System.Drawing.Printing;
 using System.IO;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using MLCEdit.Tools;
 using NUnit.Framework;
+using static MLCEdit.Tests.UI;
 
 namespace MLCEdit.Tests
 {
     public class OutputTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         private mainForm form;
 
         // A new file (rows: END) with 41 rows in front of END: contact I<n> at column 0, links,

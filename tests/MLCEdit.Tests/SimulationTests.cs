@@ -8,6 +8,7 @@ using MLCEdit.Dialog;
 using MLCEdit.Enum.SyntaxCheck;
 using MLCEdit.Tools;
 using NUnit.Framework;
+using static MLCEdit.Tests.UI;
 
 namespace MLCEdit.Tests
 {
@@ -36,10 +37,6 @@ namespace MLCEdit.Tests
             File.WriteAllBytes(file, rows.SelectMany(r => r).Concat(new byte[] { 0x00, 0xFE }).ToArray());
             return new mainForm(file);
         }
-
-        private static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
 
         private static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
