@@ -23,11 +23,7 @@ namespace MLCEdit.Tests
             mainForm f = new mainForm("");
             Ladder.Data.Clear();
             foreach (int[] cells in new[] { new[] { 0, 1, 5, 9, 14, 517 }, new[] { 0, 1, 23748, 1, 1, 7296, 9, 14, 23748 }, new[] { 0, 207, 0 } })
-            {
-                TCellNode n = new TCellNode { PlcBuf = Enumerable.Range(0, 40).Select(i => (byte)(i % 4 == 1 ? 13 : 0)).ToArray() };
-                for (int i = 0; i < cells.Length; i += 3) { n.PlcBuf[cells[i] * 4 + 1] = (byte)cells[i + 1]; n.PlcBuf[cells[i] * 4 + 2] = plc.InttoHighByte(cells[i + 2]); n.PlcBuf[cells[i] * 4 + 3] = plc.InttoLowByte(cells[i + 2]); }
-                Ladder.Data.Add(n);
-            }
+                Ladder.Data.Add(FindTests.Row(cells));
             Call(f, "SaveFile", Lad);
         }
 

@@ -18,7 +18,7 @@ namespace MLCEdit.Tests
         static readonly string File1 = Path.Combine(Dir, "sample.lad");
 
         // A row of cells (column, opcode, operand word); other columns are horizontal links.
-        static TCellNode Row(params int[] cells)
+        internal static TCellNode Row(params int[] cells)
         {
             TCellNode n = new TCellNode { PlcBuf = new byte[40] };
             for (int c = 0; c < 10; c++) n.PlcBuf[c * 4 + 1] = 13;
