@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -33,6 +34,12 @@ namespace MLCEdit.Tests
             if (fault == "noEnd") rows.RemoveAt(3);
             if (fault == "open") rows[2] = Rung(1, 1546, 1, 0);          // contact at the row's end
             if (fault == "twice") rows[1] = Rung(3, 0, 14, 512);         // O0 written again
+            if (fault == "label") { rows[1][33] = 203; rows[1][34] = (byte)'X'; }   // JSR X, and no LAB X
+            if (fault == "timer")                                        // I1 -> TIM 1msec TM0 #20, TM0 -> O2
+            {
+                rows[1] = Rung(1, 1, 13, 0); rows[1][33] = 197; rows[1][36] = rows[1][38] = 20; rows[1][37] = 0; rows[1][39] = 0x80;
+                rows[2] = Rung(9, 0, 14, 514);
+            }
             file = Path.Combine(Path.GetTempPath(), "SimulationTests.lad");
             File.WriteAllBytes(file, rows.SelectMany(r => r).Concat(new byte[] { 0x00, 0xFE }).ToArray());
             return new mainForm(file);
@@ -46,13 +53,22 @@ namespace MLCEdit.Tests
         [TestCase("open", "CheckErrorString_6", 3, false)]
         [TestCase("link", "CheckErrorString_5", 2, false)]
         [TestCase("twice", "CheckErrorString_4", 0, false)]
-        public void SyntaxCheckReportsEachFaultWithItsRow(string fault, string key, int row, bool ok)
+        [TestCase("label", "CheckErrorString_1", 2, false, "CheckErrorString_LinkLableNotFound")]
+        public void SyntaxCheckReportsEachFaultWithItsRow(string fault, string key, int row, bool ok, string detail = null)
         {
             mainForm form = Open(fault);
             if (fault == "link") ((TCellNode)Ladder.Data[1]).PlcBuf[0] = 8;   // left-down line, nothing below (Openfile would repair it)
             string msg = "";
             Assert.AreEqual(ok, form.SyntaxCheckLadder(true, ref msg));
-            Assert.AreEqual(mainForm.ResourcesManager.GetString(key).Replace("NUMBER", row.ToString()), msg);
+            string space = Environment.NewLine + Environment.NewLine;
+            Assert.AreEqual(mainForm.ResourcesManager.GetString(key).Replace("NUMBER", row.ToString())
+                + (detail == null ? "" : space + mainForm.ResourcesManager.GetString(detail)), msg);
+        }
+
+        private static bool Soon(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++) System.Threading.Thread.Sleep(5);
+            return done();
         }
 
         [Test]
@@ -95,17 +111,19 @@ namespace MLCEdit.Tests
 
                 plc.PutDeviceBitValue("I000", true);                   // Force ON, as the contact menu decodes I0
                 Assert.AreEqual(-1, plc.GetDeviceInfo("I0").status);
+                Assert.IsTrue(Soon(() => plc.GetDeviceInfo("O0").status == -1));   // the scan runs I0 -> O0
+                Assert.AreEqual(0, plc.GetDeviceInfo("O1").status);                 // and /I0 -> O1
                 Call(form, "mainForm_KeyDown", form, new KeyEventArgs(Keys.A));
                 Assert.AreEqual(-1, plc.GetDeviceInfo("S10").status);
                 Call(form, "mainForm_KeyUp", form, new KeyEventArgs(Keys.A));
                 Assert.AreEqual(0, plc.GetDeviceInfo("S10").status);
 
                 WatchCellList watch = form.OwnedForms.OfType<WatchCellList>().Single();
-                Field<TextBox>(watch, "input_CellName").Text = "i0";
+                Field<TextBox>(watch, "input_CellName").Text = "o0";
                 Call(watch, "btn_AddCell_Click", null, EventArgs.Empty);
                 Call(watch, "timerTick_CellStatusUpdate", null, EventArgs.Empty);
                 ListViewItem item = Field<ListView>(watch, "listView_WatchList").Items[0];
-                Assert.AreEqual("I0 ON", item.Text + " " + item.SubItems[1].Text);
+                Assert.AreEqual("O0 ON", item.Text + " " + item.SubItems[1].Text);
 
                 EditRegister edit = new EditRegister("R5");
                 Field<RadioButton>(edit, "rbtn_Hexadecimal").Checked = true;
@@ -121,6 +139,29 @@ namespace MLCEdit.Tests
             Assert.AreEqual(MLCEdit.Enum.System.Mode.Edit, mainForm.EditorMode);
             Assert.IsTrue(Field<MenuItem>(form, "menuItemC_WriteToCNC").Enabled);
             Assert.AreEqual(0, LadDllAPI.GetIBit(0));
+        }
+
+        [Test]
+        public void SimulateTimerCountsToItsSettingThenTurnsItsContactOn()
+        {
+            mainForm form = Open("timer");
+            Call(form, "CmdSimuStartClick", null, EventArgs.Empty);
+            try
+            {
+                Stopwatch watch = Stopwatch.StartNew();
+                plc.PutDeviceBitValue("I001", true);
+                Assert.IsTrue(Soon(() => plc.GetDeviceInfo("O2").status == -1));
+                Assert.GreaterOrEqual(watch.ElapsedMilliseconds, 20);
+                TDeviceInfo tm = plc.GetDeviceInfo("TM0");
+                Assert.AreEqual(new[] { -1, 20, 20 }, new[] { tm.status, tm.Value, tm.Setting });
+                plc.PutDeviceBitValue("I001", false);
+                Assert.IsTrue(Soon(() => plc.GetDeviceInfo("TM0").Value == 0 && plc.GetDeviceInfo("O2").status == 0));
+            }
+            finally
+            {
+                Call(form, "CmdSimuStopClick", null, EventArgs.Empty);
+                WatchCellList.isOpened = false;
+            }
         }
     }
 }
