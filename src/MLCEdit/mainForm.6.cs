@@ -290,7 +290,7 @@ namespace MLCEdit
                             // Both branches write the name. A cell whose short and long comments
                             // are both empty gets explicit empty strings, which keeps one row per
                             // cell so the rows match allCommentCount.
-                            if ((listArray[key][cCount].ShortComment.Length > 0) || (listArray[key][cCount].LongComment.Length > 0))
+                            if (!string.IsNullOrEmpty(listArray[key][cCount].ShortComment) || !string.IsNullOrEmpty(listArray[key][cCount].LongComment))
                             {
                                 table.Cell(count, 1).Range.Text = listArray[key][cCount].Name;
                                 table.Cell(count, 2).Range.Text = listArray[key][cCount].ShortComment;

@@ -69,17 +69,20 @@ namespace MLCEdit.Tests
             StringAssert.Contains("Identity-H", text);
         }
 
-        // Help > Export Comments to Word: the header, the column titles and one row per device.
+        // Help > Export Comments to Word: the header, the column titles and one row per device,
+        // with empty comments for I0, which has none.
         [Test]
         public void WordExportHoldsHeaderAndOneRowPerDevice()
         {
             string file = Path.Combine(Path.GetTempPath(), "OutputTests.doc");
+            CellComment.EditCellComment("I0", null, null);
             Assert.AreEqual("Comment Output Success", typeof(mainForm).GetMethod("outputComment2Word", Any).Invoke(form, new object[] { file }));
             string rtf = File.ReadAllText(file);
             StringAssert.StartsWith(@"{\rtf1", rtf);
             StringAssert.Contains("FABRIKAM MLCEdit Comment Output", rtf);
             StringAssert.Contains(@"\intbl Cellname\cell Short Comment\cell Long Comment\cell\row", rtf);
-            Assert.AreEqual(82, Regex.Matches(rtf, @"\\intbl [IO]\d+\\cell S [IO]\d+\\cell \\u-27273\?").Count);
+            StringAssert.Contains(@"\intbl I0\cell \cell \cell\row", rtf);
+            Assert.AreEqual(81, Regex.Matches(rtf, @"\\intbl [IO]\d+\\cell S [IO]\d+\\cell \\u-27273\?").Count);
             File.Delete(file);
         }
     }
