@@ -610,6 +610,7 @@ namespace MLCEdit
                     memoryStream.Position = 0L;
                     tCellNode.isComment = true;
                     tCellNode.Comment = "";
+                    tCellNode.CommentType = buffer[3];
                     for (int i = 0; i < 40; i++)
                     {
                         tCellNode.PlcBuf[i] = 0;
@@ -670,9 +671,7 @@ namespace MLCEdit
             }
             fileStream.Close();
             EditFilename = filename;
-            // The comment file shares the ladder file's name up to the first dot, so a folder or
-            // file name with an earlier dot cuts the path short.
-            EditCommentFilename = filename.Substring(0, filename.IndexOf(".")) + ".lc";
+            EditCommentFilename = filename.Substring(0, filename.LastIndexOf(".")) + ".lc";
             if (!Ladder.ReloadProgramList(Path.GetFileName(EditFilename), ref warnString))
             {
                 MessageBox.Show(warnString);

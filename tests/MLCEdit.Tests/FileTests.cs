@@ -112,6 +112,24 @@ namespace MLCEdit.Tests
             StringAssert.EndsWith("Open File:" + lad, File.ReadAllLines(log).Last());
         }
 
+        // File > Open Other Format in a folder with a dot: a comment row, contact R614.4 and END,
+        // with old.lc beside it; the comment row and SpinOK survive Save and Open.
+        [Test]
+        public void OpenOtherFormatKeepsCommentRowAndLcInDottedFolder()
+        {
+            string old = Directory.CreateDirectory(Path.Combine(dir, "tmp.x1")).FullName + "/old.lad";
+            byte[] cmt = new byte[40]; cmt[2] = 2; cmt[3] = 1; cmt[6] = (byte)'H'; cmt[7] = (byte)'i';
+            File.WriteAllBytes(old, cmt.Concat(FindTests.Row(0, 1, 4096 + 614 * 32 + 4).PlcBuf).Concat(FindTests.Row(0, 207, 0).PlcBuf).ToArray());
+            File.WriteAllText(Path.ChangeExtension(old, "lc"), "<R614.4><SpinOK><Spindle ready>");
+            mainForm f = new mainForm("");
+            ((OpenFileDialog)typeof(mainForm).GetField("openFileDialog", Any).GetValue(f)).FileName = old;
+            Answer<Form>(() => Call(f, "menuItemF9_Click", f, EventArgs.Empty), d => d.AcceptButton.PerformClick());
+            Call(f, "SaveFile", lad);
+            Call(f, "Openfile", lad);
+            Assert.AreEqual("Hi", Row(0).Comment);
+            Assert.AreEqual("SpinOK", CellComment.GetCellShortComment("R614.4"));
+        }
+
         [Test]
         public void CommentRowsDecodeAsBig5OrGB2312()
         {
