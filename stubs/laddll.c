@@ -265,9 +265,10 @@ static int cell(const unsigned char *c, int in, unsigned char *last, int *jump, 
 	case TIMER: return timer(c, op, in, rise);
 	case COUNTER: return counter(c, op, in, rise);
 	case JUMP:
-		v = label_row(prog, nrows, c);
-		if (in && v >= 0 && op == 202) *jump = v;
-		if (in && v >= 0 && op == 203 && depth < 16) run_rows(v + 1, depth + 1);
+		if (in && (v = label_row(prog, nrows, c)) >= 0) {
+			if (op == 202) *jump = v;
+			else if (depth < 16) run_rows(v + 1, depth + 1);
+		}
 		return in;
 	case DEVICE: return in;
 	}
