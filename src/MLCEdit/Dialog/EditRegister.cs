@@ -84,6 +84,11 @@ namespace MLCEdit.Dialog
                 MessageBox.Show(mainForm.ResourcesManager.GetString("SysString_FormatErr") + textBox_RegisterValue.Text);
                 return;
             }
+            catch (ArgumentOutOfRangeException ex)
+            {
+                MessageBox.Show(mainForm.ResourcesManager.GetString("SysString_FormatErr") + textBox_RegisterValue.Text);
+                return;
+            }
             catch (OverflowException ex)
             {
                 MessageBox.Show(mainForm.ResourcesManager.GetString("SysString_RangeErr") + textBox_RegisterValue.Text);
