@@ -341,8 +341,14 @@ namespace MLCEdit.Dipole
         /// <param name="ErrorNO"></param>
         private static void fileSend_Stopped(OcApiTCP.TErrorCode ErrorNO)
         {
-            // Install runs no matter what ErrorNO is, and success is judged only by its result,
-            // not by the transfer code.
+            // Install runs only when the transfer succeeded, and success is then judged by its
+            // result.
+            if (ErrorNO != 0)
+            {
+                if (OnTransferFinished != null)
+                    OnTransferFinished("TCPError_TransferFail");
+                return;
+            }
             OcApiTCP.TModifyError apply = OcApiTCP.Install(Syntec.OpenCNC.OcApiTCP.TModifyMethods.TMM_Ladder);
             if (OnTransferFinished != null)
             {
@@ -396,6 +402,7 @@ namespace MLCEdit.Dipole
             Thread.Sleep(m_nRetryWait);
             if (m_TCPErrorBox.DialogResult == System.Windows.Forms.DialogResult.Cancel)
             {
+                bCancel = true;
                 m_ErrorMsgThread.Join();
                 Disconnect();
                 return;
