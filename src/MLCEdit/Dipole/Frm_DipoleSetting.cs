@@ -240,8 +240,8 @@ namespace MLCEdit.Dipole
 
             string notifyMessage = mainForm.ResourcesManager.GetString("TCPMsg_SaveNotify");
             DialogResult buttonResult = MessageBox.Show(notifyMessage, "", MessageBoxButtons.YesNo);
-            // e.Cancel is never set, so the form closes whatever the answer is and whether or not
-            // the save succeeds.
+            // e.Cancel is set only when the save fails, so the form stays open to show the error;
+            // otherwise it closes whatever the answer is.
             if (buttonResult == DialogResult.No)
                 return;
 
@@ -253,6 +253,7 @@ namespace MLCEdit.Dipole
             if (!DipoleAPI.SetSettingValueByName(szSettingName, szSettingValue, ref szReturnMessage))
             {
                 this.lbl_Hint.Text = hintMessage + mainForm.ResourcesManager.GetString("SaveFail") + ", " + mainForm.ResourcesManager.GetString(szReturnMessage) + mainForm.ResourcesManager.GetString("Edit_ExpressError");
+                e.Cancel = true;
             }
         }
     }
