@@ -208,10 +208,19 @@ namespace MLCEdit.Tools
                 if (cellNode.isComment)
                 {
                     byte[] buff = System.Text.Encoding.UTF8.GetBytes(cellNode.Comment);
+                    if (buff.Length > 255)
+                    {
+                        int cut = 255;
+                        while ((cut > 0) && ((buff[cut] & 0xC0) == 0x80))
+                        {
+                            cut--;
+                        }
+                        Array.Resize(ref buff, cut);
+                    }
                     byte[] toSaveBuf = new byte[40];
 
-                    // The length is stored in one byte, so comments longer than 255 UTF-8 bytes
-                    // wrap around.
+                    // The length is stored in one byte, so comments are cut to at most 255 UTF-8
+                    // bytes, ending on a whole character.
                     toSaveBuf[2] = (byte)buff.Length;
                     toSaveBuf[3] = (byte)cellNode.CommentType;
 
