@@ -28,13 +28,24 @@ namespace MLCEdit.Dialog
         /// </summary>
         private void InitializeComponent()
         {
+            this.listViewOutput = new System.Windows.Forms.ListView();
             this.SuspendLayout();
+            // 
+            // listViewOutput
+            // 
+            this.listViewOutput.Columns.Add("", 120);
+            this.listViewOutput.Columns.Add("", 250);
+            this.listViewOutput.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listViewOutput.Name = "listViewOutput";
+            this.listViewOutput.View = System.Windows.Forms.View.Details;
+            this.listViewOutput.Resize += new System.EventHandler(this.listViewOutput_Resize);
             // 
             // OutputComment
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.ClientSize = new System.Drawing.Size(391, 576);
+            this.Controls.Add(this.listViewOutput);
             this.Name = "OutputComment";
             this.Text = "OutputComment";
             this.Resize += new System.EventHandler(this.OutputComment_Resize);
@@ -43,5 +54,7 @@ namespace MLCEdit.Dialog
         }
 
         #endregion
+
+        private System.Windows.Forms.ListView listViewOutput;
     }
 }

@@ -138,6 +138,7 @@ namespace MLCEdit.Dialog
 					lvi.SubItems.Add("");
 				}
 
+				listViewOutput.Items.Add(lvi);
 			}
 
 			this.Show();
