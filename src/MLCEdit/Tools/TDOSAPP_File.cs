@@ -362,13 +362,16 @@ namespace MLCEdit.Tools
 			StreamReader fp;
 			try
 			{
-				f = new FileStream (filename, FileMode.Open);
+				f = new FileStream (filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				fp = new StreamReader( f,enc);
 			}
 			catch
 			{
 				throw new Exception ("Unable to open file " + filename);
 			}
+
+			Array.Clear (lErrMsg, 0, lErrMsg.Length);
+			lVarCmt.Clear ();
 
 			int lineno=0;//Keeping the number of the line being read
 			try
