@@ -78,7 +78,7 @@ namespace MLCEdit.Tools
                 }
 
                 //Comment space may start from the same coil
-                if (tmp.Name.Substring(0, Coil.Length) == Coil)
+                if (tmp.Name.StartsWith(Coil, StringComparison.Ordinal))
                 {
                     //It's a comment space
                     if (tmp.Name.IndexOf("~") != -1)
@@ -159,7 +159,7 @@ namespace MLCEdit.Tools
         {
             if (File.Exists(filename))
             {
-                FileStream file = new FileStream(filename, FileMode.Open);        //Open comment file
+                FileStream file = new FileStream(filename, FileMode.Open, FileAccess.Read);        //Open comment file
                 StreamReader reader = new StreamReader(file);                       //Set a reader
 
                 while (!reader.EndOfStream)                                         //EOF?
