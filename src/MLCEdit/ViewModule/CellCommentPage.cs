@@ -350,6 +350,10 @@ namespace MLCEdit.ViewModule
 
             // FocusedItem is read right after focusing the list, and a double click on an empty
             // area leaves it null.
+            if (m_ListView.FocusedItem == null)
+            {
+                return;
+            }
             System.Collections.Generic.List<Point> points = CellComment.GetCellPositions(m_ListView.FocusedItem.Text);
 			if (OnDoubleClickCell != null)
 			{
@@ -365,7 +369,7 @@ namespace MLCEdit.ViewModule
 				m_ListView.Focus();
 			}
 
-			if (OnFocusChanged != null)
+			if ((OnFocusChanged != null) && (m_ListView.FocusedItem != null))
 			{
 				OnFocusChanged(m_ListView.FocusedItem.Text);
 			}
