@@ -148,7 +148,7 @@ namespace MLCEdit.ViewModule
 			int nRow = Convert.ToInt32(CellListView.Items[m_nCountsOfCellClick].SubItems[(int)ColumnContent.Row].Text);
 			int nCol = Convert.ToInt32(CellListView.Items[m_nCountsOfCellClick].SubItems[(int)ColumnContent.Column].Text);
 
-			int nProgramIndex = Convert.ToInt32(CellListView.Items[m_nCountsOfCellClick].SubItems[(int)ColumnContent.HideRow].Text);
+			int nProgramIndex = Convert.ToInt32(CellListView.Items[m_nCountsOfCellClick].SubItems[(int)ColumnContent.HideRow].Text) - 1;
 			string szProgramName = Ladder.GetProgramName(nProgramIndex);
 
             // The program is switched before the cursor is set, so the position applies to the
