@@ -384,10 +384,10 @@ namespace MLCEdit.ViewModule
                 newNode = new TreeNode(newNodeText);
                 m_SubProgramNode.Nodes.Add(newNode);
 
-                // Handlers receive the full display text, such as "Init (P100_Copy)", as newLabel,
-                // not the bare label.
+                // Handlers receive the bare label, such as "P100_Copy", as newLabel, not the
+                // display text.
                 if (OnSubProgramRequestEdit != null)
-                    OnSubProgramRequestEdit(oldLabel, newNodeText, oldProgramComment, EEditType.PasteSubProgram);
+                    OnSubProgramRequestEdit(oldLabel, nodeText.szLabelName, oldProgramComment, EEditType.PasteSubProgram);
             }
         }
         private void menuItemDeleteSubProgram_Click(object sender, EventArgs e)
@@ -404,6 +404,8 @@ namespace MLCEdit.ViewModule
                 
                 // Selection moves to the main program once the subprogram node is gone.
                 SelectedNode = m_MainProgramNode.Nodes[0];
+                m_EditTreeNode = m_MainProgramNode.Nodes[0];
+                m_bCopySubProgram = false;
 
                 if (OnSubProgramRequestEdit != null) OnSubProgramRequestEdit(oldLabel, "", oldProgramComment, EEditType.DeleteSubProgram);
             }
