@@ -833,6 +833,10 @@ namespace MLCEdit.ViewModule
             {
                 // Every row from min to max is indexed, so both rows must be within m_LadderList.
                 TCellNode tmpRow = (TCellNode)m_LadderList[r];
+                if (tmpRow.isComment)
+                {
+                    continue;
+                }
                 if (!IsCellFirst(tmpRow, newMarkMinCol))
                 {
                     newMarkMinCol--;
@@ -1714,7 +1718,7 @@ namespace MLCEdit.ViewModule
         /// <param name="e">MouseEventArgs</param>
         private void LadderView_MouseUp(object sender, MouseEventArgs e)
         {
-            TCellNode CursorRow = (TCellNode)m_LadderList[m_CursorRow];
+            TCellNode? CursorRow = ((m_CursorRow >= 0) && (m_CursorRow < m_LadderList.Count)) ? (TCellNode)m_LadderList[m_CursorRow] : null;
             switch (e.Button)
             {
                 case MouseButtons.Left:
@@ -1729,7 +1733,11 @@ namespace MLCEdit.ViewModule
                     // m_CommentOver swallows the release that follows leaving comment editing, so
                     // that release does not raise a replace request. The flag is cleared once
                     // used.
-                    if (CursorRow.isComment && m_CommentOver)
+                    if (CursorRow == null)
+                    {
+                        break;
+                    }
+                    if (CursorRow.Value.isComment && m_CommentOver)
                     {
                         m_CommentOver = false;
                         break;
@@ -1911,7 +1919,7 @@ namespace MLCEdit.ViewModule
                     // PageDown moves one page. If a full page would pass the end, it goes to the
                     // last row and the scroll maximum instead. Otherwise the new row becomes the
                     // bottom row: with 10 rows per page, cursor 5 → row 15 and top row 6.
-                    if (m_CursorRow + m_RowsPerPage > m_TotalRows)
+                    if (m_CursorRow + m_RowsPerPage >= m_TotalRows)
                     {
                         row = m_TotalRows - 1;
                         m_vScrollBar.Value = m_vScrollBar.Maximum;
@@ -1970,6 +1978,10 @@ namespace MLCEdit.ViewModule
         private void AdjustCurrentCol(KeyEventArgs e)
         {
             int col;
+            if (m_CursorRow < 0)
+            {
+                return;
+            }
             TCellNode curRow = (TCellNode)m_LadderList[m_CursorRow];
             switch (e.KeyCode)
             {
