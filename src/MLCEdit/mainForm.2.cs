@@ -359,7 +359,7 @@ namespace MLCEdit
             Ladder.Data.Clear();
             CellComment.Clear();
 
-            FileStream fp = new FileStream(filename, FileMode.Open);
+            FileStream fp = new FileStream(filename, FileMode.Open, FileAccess.Read);
             // The file is read in fixed 40-byte records. Any trailing partial record, such as the
             // two-byte end marker that SaveFile writes, is ignored.
             flen = (int)(fp.Length / 40);
@@ -605,7 +605,7 @@ namespace MLCEdit
             EditCommentFilename = Path.Combine(Path.GetDirectoryName(filename), Path.GetFileNameWithoutExtension(filename) + ".lc");
             if (File.Exists(EditCommentFilename))
             {
-                fp = new FileStream(EditCommentFilename, FileMode.Open);
+                fp = new FileStream(EditCommentFilename, FileMode.Open, FileAccess.Read);
                 StreamReader fs = new StreamReader(fp);
                 while (!fs.EndOfStream)
                 {
@@ -823,6 +823,27 @@ namespace MLCEdit
             } while (ii < outstring.Length);
         }
 
+        private static byte[] FitCommentLength(byte[] data)
+        {
+            // The length is stored in one byte, so at most 255 bytes are kept. Big5 lead bytes
+            // (0x81 and above) start two-byte characters, and the cut keeps whole characters.
+            int end = 0;
+            while (end < data.Length)
+            {
+                int step = data[end] >= 0x81 ? 2 : 1;
+                if (end + step > 255)
+                {
+                    break;
+                }
+                end += step;
+            }
+            if (end < data.Length)
+            {
+                Array.Resize(ref data, end);
+            }
+            return data;
+        }
+
         private void SaveFile(string filename)
         {
             SaveFile(filename, true, true);
@@ -876,8 +897,8 @@ namespace MLCEdit
                     {
                         FileBuf[idx] = 0;
                     }
-                    // Byte 2 holds the length in one byte, so text longer than 255 bytes is stored
-                    // with a wrapped length.
+                    // Byte 2 holds the length in one byte, so text is cut to at most 255 bytes.
+                    buf = FitCommentLength(buf);
                     FileBuf[2] = (byte)buf.Length;	//字體長度
                     FileBuf[3] = (byte)t.CommentType;	//字體類型
                     if (buf.Length == 0)
@@ -979,6 +1000,7 @@ namespace MLCEdit
                                             .GetBytes(c.Name + " \t" + c.ShortComment + " \t" + c.LongComment);
                                     buf[0] = 0;
                                     buf[1] = 0;
+                                    d2 = FitCommentLength(d2);
                                     buf[2] = (byte)d2.Length;
                                     buf[3] = 4;	//字體類型
                                     WriteMsg(fp, buf, d2);
