@@ -607,6 +607,8 @@ namespace MLCEdit
                 Redo.CommentList = (ArrayList)List.Clone();
                 Redo.isReplaceAll = undo.isReplaceAll;
                 UndoRedoAPI.RedoStack.Push(Redo);
+                menuItemE11.Enabled = true;
+                this.sbCmdRedo.Enabled = true;
                 return;
             }
 
@@ -622,6 +624,8 @@ namespace MLCEdit
                 Redo.changeCell.LongComment = CellComment.GetCellLongComment(undo.changeCell.Name);
                 Redo.changeCell.ShortComment = CellComment.GetCellShortComment(undo.changeCell.Name);
                 UndoRedoAPI.RedoStack.Push(Redo);
+                menuItemE11.Enabled = true;
+                this.sbCmdRedo.Enabled = true;
                 return;
             }
 
@@ -736,6 +740,11 @@ namespace MLCEdit
 
                 this.FireDataChanged();
 
+                if (UndoRedoAPI.RedoStack.Count == 0)
+                {
+                    menuItemE11.Enabled = false;
+                    this.sbCmdRedo.Enabled = false;
+                }
                 return;
             }
 
