@@ -399,7 +399,7 @@ namespace MLCEdit
     #endregion
     #region File Operation
     /// <summary>
-    /// Returns Cancel only when the user cancels the prompt; Yes (saved or not) and No let the
+    /// Returns Cancel when the user cancels the prompt or the save-file dialog; Yes and No let the
     /// caller proceed. A clean ladder returns OK without asking.
     /// </summary>
     private DialogResult CheckEditDirty()
@@ -414,13 +414,17 @@ namespace MLCEdit
         {
           saveFileDialog.Filter = "ladder|*.lad";
           // Mlc0.lad is the default name of an unsaved new file, so it prompts for a real path;
-          // cancelling that dialog still returns Yes and the changes are discarded.
+          // cancelling that dialog returns Cancel so the changes are kept.
           if (EditFilename == "Mlc0.lad")
           {
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
               SaveFile(saveFileDialog.FileName);
               EditFilename = saveFileDialog.FileName;
+            }
+            else
+            {
+              dlgMessageResult = DialogResult.Cancel;
             }
           }
           else
@@ -484,8 +488,8 @@ namespace MLCEdit
     /// </summary>
     public void CopyToUndo(bool isNewCell, bool changeLine, bool isDel, int startRow, int endRow)
     {
-      // One TCellNode instance is reused for every row, so each Add stores the same object and
-      // later rows overwrite earlier fields in all list entries.
+      // TCellNode is a struct, so each Add stores its own copy, and PlcBuf gets a new array for
+      // every row.
       TCellNode TempCell = new TCellNode();
       UndoRedoAPI.RedoStack.Clear();
       UndoRedoAPI.UndoBackUpStack.Clear();
