@@ -50,7 +50,7 @@ namespace MLCEdit
 					TCellNode node = (TCellNode)Ladder.Data[m_CursorPos.Y];					
 					// Each cell takes 4 bytes of PlcBuf, and the byte at offset 1 is mapped to the
 					// operation.
-					PLCOP op = plc.MapPlcOp(node.PlcBuf[m_CursorPos.X * 4 + 1]);
+					PLCOP op = node.isComment ? default(PLCOP) : plc.MapPlcOp(node.PlcBuf[m_CursorPos.X * 4 + 1]);
 					if(node.isComment)	// 該行是註解
 					{
 						// A comment row is copied as columns 0 to 9, with no cell comments.
@@ -94,7 +94,7 @@ namespace MLCEdit
 				else // 單選模式
 				{
 					TCellNode node = (TCellNode)Ladder.Data[m_CursorPos.Y];					
-					PLCOP op = plc.MapPlcOp(node.PlcBuf[m_CursorPos.X * 4 + 1]);
+					PLCOP op = node.isComment ? default(PLCOP) : plc.MapPlcOp(node.PlcBuf[m_CursorPos.X * 4 + 1]);
 					if(node.isComment)	// 該行是註解
 					{
 						ClipboardAPI.Copy(m_CursorPos.Y, m_CursorPos.Y, 0, 9, Ladder.Data, "");
@@ -205,7 +205,7 @@ namespace MLCEdit
 		{
 			string str = "";
 			System.Collections.ArrayList array = new System.Collections.ArrayList();
-			for(int row = m_LadderView.MarkRegion.Top; row <= m_LadderView.MarkRegion.Bottom; row ++)
+			for(int row = m_LadderView.MarkRegion.Top + m_ShowStartRow; row <= m_LadderView.MarkRegion.Bottom + m_ShowStartRow; row ++)
 			{
 				AddCellCommentToList(array,row,m_LadderView.MarkRegion.Left,m_LadderView.MarkRegion.Right);				
 			}
@@ -432,7 +432,7 @@ namespace MLCEdit
 			Graphics g =Graphics.FromImage(bitmap);
 			if(node.isComment)
 			{
-				m_LadderView.DrawCommentLine(g,LadderView.PLCColor.NormalColors,m_CursorPos.Y * (int)(50 * VStretch),node.Comment);
+				m_LadderView.DrawCommentLine(g,LadderView.PLCColor.NormalColors,0,node.Comment);
 			}
 			else
 			{
@@ -443,7 +443,7 @@ namespace MLCEdit
 				else
 				  cellData = plc.Copy(node.PlcBuf, m_CursorPos.X*4, cellData, 0, 4);
 				
-				m_LadderView.DrawMLCCell(g,LadderView.PLCColor.NormalColors, m_CursorPos.X * (int)(60f*HStretch), m_CursorPos.Y * (int)(50f * VStretch),
+				m_LadderView.DrawMLCCell(g,LadderView.PLCColor.NormalColors, m_CursorPos.X * (int)(60f*HStretch), 0,
 				                         (int)(60f * HStretch), (int)(50f * VStretch),cellData);
 			}
 			
@@ -661,8 +661,8 @@ namespace MLCEdit
 			menuItemE3.Enabled = bEnable;
 			menuItemE4.Enabled = bEnable;
 			menuItemReplace.Enabled = bEnable;
-			menuItemE9.Enabled = bEnable;
-			menuItemE11.Enabled = bEnable;			
+			menuItemE9.Enabled = bEnable && UndoRedoAPI.UndoStack.Count > 0;
+			menuItemE11.Enabled = bEnable && UndoRedoAPI.RedoStack.Count > 0;
 			menuItemI1.Enabled = bEnable;
 			menuItemI2.Enabled = bEnable;
 			menuItemI3.Enabled = bEnable;
