@@ -403,7 +403,7 @@ namespace mlc1
                     this.m_SubProgramNode.Nodes.Add(node);
                     if (this.m_OnSubProgramRequestEdit != null)
                     {
-                        this.m_OnSubProgramRequestEdit(str2, str3, str, EEditType.PasteSubProgram);
+                        this.m_OnSubProgramRequestEdit(str2, str2 + "_Copy", str, EEditType.PasteSubProgram);
                     }
                 }
             }
@@ -419,6 +419,8 @@ namespace mlc1
                 // The selection then moves to the first main program, away from the removed node.
                 this.m_SubProgramNode.Nodes.Remove(this.m_EditTreeNode);
                 base.SelectedNode = this.m_MainProgramNode.Nodes[0];
+                this.m_EditTreeNode = this.m_MainProgramNode.Nodes[0];
+                this.m_bCopySubProgram = false;
                 if (this.m_OnSubProgramRequestEdit != null)
                 {
                     // An empty new label marks the change as a deletion.
