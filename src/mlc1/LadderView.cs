@@ -571,7 +571,7 @@ namespace mlc1
             int nExecutecnt = 0;
             int nExecutetimer = 0;
             var strlist = new List<PDFStringInfo>();
-            // In simulation the selection colouring is ignored. The image offset becomes 60 when
+            // In simulation the selection colouring is ignored. The image offset becomes 14 when
             // the cell is active and 0 otherwise. The offsets 0, 14 and 28 select the same image
             // in the normal, first-highlight and second-highlight sets of the image list.
             if (this.m_bSimulateEnabled)
@@ -580,7 +580,7 @@ namespace mlc1
                 this.m_drawPanel.ForeColor = Color.Black;
                 this.m_pen.Color = Color.Black;
                 if (this.GetCellState(cell))
-                    back = 60;
+                    back = 14;
                 else
                     back = 0;
             }
@@ -1375,6 +1375,10 @@ namespace mlc1
             {
                 this.m_timer.Enabled = false;
             }
+            else if (this.m_CursorRow < 0)
+            {
+                return;
+            }
             else if ((((TCellNode) this.m_LadderList[this.m_CursorRow]).fComment && this.m_CommentOver))
             {
                 this.m_CommentOver = false;
@@ -1506,7 +1510,7 @@ namespace mlc1
                     break;
 
                 case Keys.Next:
-                    if ((this.m_CursorRow + this.m_RowsPerPage) > this.m_TotalRows)
+                    if ((this.m_CursorRow + this.m_RowsPerPage) >= this.m_TotalRows)
                     {
                         row = this.m_TotalRows - 1;
                         this.m_vScrollBar.Value = this.m_vScrollBar.Maximum;
@@ -1559,6 +1563,8 @@ namespace mlc1
         private void AdjustCurrentCol(KeyEventArgs e)
         {
             int col;
+            if (this.m_CursorRow < 0)
+                return;
             var data = (TCellNode) this.m_LadderList[this.m_CursorRow];
             switch (e.KeyCode)
             {
