@@ -377,7 +377,7 @@ namespace mlc1
       CellComment.Clear();
       // The record count uses whole 40-byte records, so the two-byte end marker written by
       // SaveFile is never read as a record.
-      FileStream fs = new FileStream(filename, FileMode.Open);
+      FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
       int cnt = (int)(fs.Length / 40);
      
       // 自動修正資訊
@@ -598,7 +598,7 @@ namespace mlc1
       if (File.Exists(EditCommentFilename))
       {
 
-        fs = new FileStream(EditCommentFilename, FileMode.Open);
+        fs = new FileStream(EditCommentFilename, FileMode.Open, FileAccess.Read);
         StreamReader sr = new StreamReader(fs);
         while (!sr.EndOfStream)
         {
@@ -883,6 +883,8 @@ namespace mlc1
           byte[] testbyte;
           // Comments are consumed in the same order as the comment nodes appear, one per node.
           testbyte = System.Text.Encoding.GetEncoding("Big5").GetBytes((string)allComment[0]);
+          if (testbyte.Length > 255)
+            Array.Resize(ref testbyte, 255);
           allComment.RemoveAt(0);
           for (int j=0; j < 40; j++)
             obuf[j] = 0;
@@ -988,6 +990,8 @@ namespace mlc1
                   klc.ShortComment = Microsoft.VisualBasic.Strings.StrConv(klc.ShortComment, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 1033);
 									klc.LongComment = Microsoft.VisualBasic.Strings.StrConv( klc.LongComment, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 1033 );
 									outstring = Encoding.GetEncoding( "Big5" ).GetBytes( klc.Name + '\t' + klc.ShortComment + '\t' + klc.LongComment );
+									if ( outstring.Length > 255 )
+										Array.Resize( ref outstring, 255 );
 									head[0] = 0; head[1] = 0;
 									head[2] = (byte)outstring.Length; //指令本文長度
 									head[3] = 4;
@@ -1027,7 +1031,7 @@ namespace mlc1
           foreach ( ListCell klc in myAllComment[ i ] )
           {
             // Each entry is written as <name><short><long>, the format Openfile parses.
-            if ( klc.ShortComment.Length > 0 || klc.LongComment.Length > 0 )
+            if ( ( klc.ShortComment != null && klc.ShortComment.Length > 0 ) || ( klc.LongComment != null && klc.LongComment.Length > 0 ) )
             {
               klc.ShortComment = Microsoft.VisualBasic.Strings.StrConv( klc.ShortComment,Microsoft.VisualBasic.VbStrConv.TraditionalChinese,1033 );
               klc.LongComment = Microsoft.VisualBasic.Strings.StrConv( klc.LongComment, Microsoft.VisualBasic.VbStrConv.TraditionalChinese, 1033);
