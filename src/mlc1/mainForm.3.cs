@@ -804,7 +804,7 @@ namespace mlc1 {
                     mlc2.TCellNode cellbuf = (mlc2.TCellNode)Ladder.Data[m_CursorRow];
                     // Byte 1 of each cell's 4-byte slot is the opcode used to look up the cell's
                     // operation.
-                    mlc2.MLCOP mlcop = mlc2.Units.mlc2.Mapmlcop(cellbuf.mlcbuf[m_CursorCol * 4 + 1]);
+                    mlc2.MLCOP mlcop = cellbuf.fComment ? default(mlc2.MLCOP) : mlc2.Units.mlc2.Mapmlcop(cellbuf.mlcbuf[m_CursorCol * 4 + 1]);
                     // A comment row is copied whole (columns 0 to 9) with no cell comments
                     // attached.
                     if (cellbuf.fComment) {
