@@ -65,7 +65,7 @@ namespace mlc1
 					CurRow = (TCellNode)Ladder.Data[m_CursorRow];
 					// Byte 1 of each 4-byte cell is the operator code; it tells whether the
 					// instruction spans two cells.
-					MLC = mlc2.Units.mlc2.Mapmlcop(CurRow.mlcbuf[m_CursorCol * 4 + 1]);
+					MLC = CurRow.fComment ? default(MLCOP) : mlc2.Units.mlc2.Mapmlcop(CurRow.mlcbuf[m_CursorCol * 4 + 1]);
 
 					if( CurRow.fComment )
 					{
@@ -195,7 +195,7 @@ namespace mlc1
 			ArrayList Comments = new ArrayList();
 			System.Drawing.Rectangle MarkRegion = m_LadderView.MarkRegion;
 
-			for( int i = MarkRegion.Top; i <= m_LadderView.MarkRegion.Bottom; i++ )
+			for( int i = MarkRegion.Top + m_ShowStartRow; i <= m_LadderView.MarkRegion.Bottom + m_ShowStartRow; i++ )
 			{
 				AddCellCommentToList( Comments, i, m_LadderView.MarkRegion.Left, m_LadderView.MarkRegion.Right );
 			}
@@ -422,9 +422,8 @@ namespace mlc1
 			// if a comment row
 			if( currentRow.fComment )
 			{
-				// The y offset is the cursor row times 50, but the bitmap is only 50 high, so only
-				// row 0 draws inside it.
-				m_LadderView.DrawCommentLine( currentGraphics, 0, m_CursorRow * 50, currentRow.Comment );
+				// The y offset is 0 because the bitmap holds only this one 50-pixel row.
+				m_LadderView.DrawCommentLine( currentGraphics, 0, 0, currentRow.Comment );
 			}
 			else
 			{
@@ -439,7 +438,7 @@ namespace mlc1
 				   cell = mlc2.Units.mlc2.Copy( currentRow.mlcbuf, m_CursorCol * 4, cell, 0, 4);
 				}
 
-				m_LadderView.DrawMLCCell( currentGraphics, 0, m_CursorCol * 60, m_CursorRow * 50, 60, 50, cell );
+				m_LadderView.DrawMLCCell( currentGraphics, 0, m_CursorCol * 60, 0, 60, 50, cell );
 			}
 
 			saveFileDialog.Filter = "*.bmp|Bmp";
@@ -679,11 +678,11 @@ namespace mlc1
 				Byte[] data = memoryStream.GetBuffer();
 				// The converted value is discarded; this line has no effect on the result.
 				BitConverter.ToUInt32( data, 0 );
+				SyntaxCheck( ref data[0] );
 
 				memoryStream.Close();
 
-				// The error count comes from the last native syntax check; no check is run before
-				// it in this method.
+				// The error count comes from the native syntax check run above.
 				if( GetErrorCount() != 0 )
 				{
 					line = GetErrorLine();
