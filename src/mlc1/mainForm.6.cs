@@ -835,7 +835,7 @@ namespace mlc1
 		private void OpenNewTypeFile(string filename)
 		{
 			byte[] buf = new byte[40];
-			FileStream aInFile = new FileStream(filename, FileMode.Open);
+			FileStream aInFile = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			
 			
 			
@@ -938,9 +938,8 @@ namespace mlc1
 
 			aInFile.Close();
 			EditFilename = filename;
-            // Takes everything before the first '.' of the full path, so a dot in a folder name
-            // cuts the path short there.
-            EditCommentFilename = filename.Substring(0, filename.IndexOf(".")) + ".lc";
+            // The comment file sits beside the program, under its name without the extension.
+            EditCommentFilename = Path.Combine(Path.GetDirectoryName(filename), Path.GetFileNameWithoutExtension(filename) + ".lc");
 			
 			this.Text = ResourcesManager.GetString("SystemString1") + EditFilename;
     
@@ -963,7 +962,7 @@ namespace mlc1
 
             if (File.Exists(EditCommentFilename))
             {
-                aInFile = new FileStream(EditCommentFilename, FileMode.Open);
+                aInFile = new FileStream(EditCommentFilename, FileMode.Open, FileAccess.Read);
                 StreamReader aReader = new StreamReader(aInFile);
                 while (!aReader.EndOfStream)
                 {
