@@ -702,6 +702,8 @@ namespace mlc1
             if (tn.fComment)
             {
                 DeleteLine(m_CursorRow);
+                FireDataChanged();
+                return;
             }
             if ((tn.mlcbuf[m_CursorCol * 4] & 0x04) != 0x04)
             {
@@ -819,10 +821,10 @@ namespace mlc1
                 HistoryOutput = string.Format(HistoryString, rectTop.ToString(), rect.Left.ToString(), rectBottom.ToString(), rect.Right.ToString());
                 m_HistoryLog.WriteHistory(HistoryOutput);
 
-                // A narrower selection erases cells in place. Its rect rows are view-relative and
-                // are used without adding m_ShowStartRow.
+                // A narrower selection erases cells in place. Its rect rows are view-relative;
+                // CopyToUndo adds m_ShowStartRow itself, and the erase loop uses the offset rows.
                 CopyToUndo(false, false, true, rect);
-                for (int i = rect.Bottom; i >= rect.Top; i--)
+                for (int i = rectBottom; i >= rectTop; i--)
                 {
                     for (int j = rect.Left; j <= rect.Right; j++)
                     {
@@ -974,9 +976,8 @@ namespace mlc1
 
         private void m_commentInput_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            // OldComment is read from the same text box just before the comparison, so the two
-            // values match at this point.
-            string OldComment = m_commentInput.Text;
+            // OldComment is the comment stored on the row, compared with the text box contents.
+            string OldComment = ((TCellNode)Ladder.Data[m_CursorRow]).Comment;
             if (e.KeyCode == Keys.Return)
             {
                 m_HistoryLog.WriteHistory("Set Comment Input at Line:" + m_CursorRow.ToString());
