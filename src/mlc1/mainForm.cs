@@ -802,12 +802,15 @@ namespace mlc1
                     saveFileDialog.Filter = "ladder|*.lad";
 					SimuStop();
 					// "Mlc0.lad" is the default name for a file that was never saved, so the user
-					// must choose a path; if that dialog is cancelled nothing is saved but Yes is
-					// still returned.
+					// must choose a path; if that dialog is cancelled nothing is saved and Cancel
+					// is returned.
 					if ( EditFilename == "Mlc0.lad" ) {
 						if ( saveFileDialog.ShowDialog() == DialogResult.OK ) {
 							SaveFile(saveFileDialog.FileName);
 							EditFilename = saveFileDialog.FileName;
+						}
+						else {
+							result = DialogResult.Cancel;
 						}
 						// The title is refreshed even when the save dialog was cancelled.
 						this.Text = ResourcesManager.GetString("SystemString1")+EditFilename;
