@@ -589,7 +589,7 @@ namespace MLCEdit
 		private void OpenNewTypeFile(string filename)
 		{
 			string warnString = "";
-			FileStream fileStream = new FileStream(filename, FileMode.Open);
+			FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			Ladder.Data.Clear();
 			CellComment.Clear();
             // Each ladder row on disk is a fixed 40-byte record, so a file of 400 bytes gives 10
@@ -691,7 +691,7 @@ namespace MLCEdit
 
             if (File.Exists(EditCommentFilename))
             {
-                fileStream = new FileStream(EditCommentFilename, FileMode.Open);
+                fileStream = new FileStream(EditCommentFilename, FileMode.Open, FileAccess.Read);
                 StreamReader streamReader = new StreamReader(fileStream);
                 while (!streamReader.EndOfStream)
                 {
