@@ -95,6 +95,12 @@ namespace MLCEdit.Tests
             Assert.AreEqual("TCPMsg_UploadSuccess", Transfer(delegate (ref string err) { return DipoleAPI.UploadToCNC(local, ref err); }));
             CollectionAssert.AreEqual(new byte[] { 4, 5 }, File.ReadAllBytes(Path.Combine(m_Root, "DiskC/OpenCNC/Ladder/cnc.lad")));
             Assert.IsFalse(File.Exists(Path.Combine(m_Root, "DiskC/ServerTmp/Tmp/Ladder/cnc.lad")));
+
+            // A send that fails installs nothing, not even a file left in the temporary folder.
+            File.WriteAllBytes(Path.Combine(m_Root, "DiskC/ServerTmp/Tmp/Ladder/cnc.lad"), new byte[] { 9 });
+            using (new FileStream(local, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.AreEqual("TCPError_TransferFail", Transfer(delegate (ref string err) { return DipoleAPI.UploadToCNC(local, ref err); }));
+            CollectionAssert.AreEqual(new byte[] { 4, 5 }, File.ReadAllBytes(Path.Combine(m_Root, "DiskC/OpenCNC/Ladder/cnc.lad")));
         }
 
         [Test]

@@ -46,6 +46,14 @@ namespace MLCEdit.Tests
             Answer<EditView>(() => Call(f, "CmdEditView", f, EventArgs.Empty), ev => { ev.NameInput.Text = "SPINDL"; ev.CommentInput.Text = "Spindle ready relay"; ((Button)typeof(EditView).GetField("CommentOK", Any).GetValue(ev)).PerformClick(); });
             Assert.AreEqual(new[] { "SPINDL", "Spindle ready relay" }, new[] { CellComment.GetCellShortComment("R614.4"), CellComment.GetCellLongComment("R614.4") });
             Assert.AreEqual("SPINDL", list.Items.Cast<ListViewItem>().First(i => i.Text == "R614.4").SubItems[1].Text);
+            // Undoing the edit offers redo, and redoing the last step withdraws it.
+            MenuItem redo = (MenuItem)typeof(mainForm).GetField("menuItemE11", Any).GetValue(f);
+            Call(f, "sbCmdUndo_Click", f, EventArgs.Empty);
+            Assert.AreNotEqual("SPINDL", CellComment.GetCellShortComment("R614.4"));
+            Assert.IsTrue(redo.Enabled);
+            Call(f, "sbCmdRedo_Click", f, EventArgs.Empty);
+            Assert.AreEqual("SPINDL", CellComment.GetCellShortComment("R614.4"));
+            Assert.IsFalse(redo.Enabled);
             Call(f, "listViewSelAll", f, EventArgs.Empty);
             CollectionAssert.AreEquivalent(new[] { "R100.0", "R614.4" }, View(f).SelectedCells);
             Call(f, "SaveFile", Lad, true, false);
@@ -68,6 +76,10 @@ namespace MLCEdit.Tests
             Environment.CurrentDirectory = Path.GetDirectoryName(typeof(mainForm).Assembly.Location);
             Answer<Form>(() => Call(f, "menuItemImportStdCmt_Click", f, EventArgs.Empty), box => box.DialogResult = DialogResult.Yes);
             Environment.CurrentDirectory = cwd;
+            // With no row focused yet, a selection change or a double click on empty space does nothing.
+            View(f).SetActivePage("I5");
+            Call(View(f).SelectedTab, "listView_SelectedIndexChanged", null, EventArgs.Empty);
+            Call(View(f).SelectedTab, "listView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 5, 200, 0));
             ListView list = Page(f, "I5");
             Assert.AreEqual(new[] { "INPUT", "Machine input" }, new[] { list.Items[0].SubItems[1].Text, list.Items[0].SubItems[2].Text });
             CellComment.EditCellComment("I5", "MINE", "");

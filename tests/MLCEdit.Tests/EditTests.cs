@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MLCEdit.Dialog;
 using MLCEdit.Enum.PLC;
 using MLCEdit.Tools;
+using MLCEdit.ViewModule;
 using NUnit.Framework;
 using static MLCEdit.Tests.UI;
 
@@ -86,11 +87,20 @@ namespace MLCEdit.Tests
             form.Show();                            // the inline comment box is only Visible on a shown form
             Call("CmdInsCommentClick", null, EventArgs.Empty);
             Assert.IsTrue(((TCellNode)Ladder.Data[0]).isComment);
-            Get<TextBox>("m_commentInput").Text = "Pump";
+            string pump = "Pump" + new string('.', 296);
+            Get<TextBox>("m_commentInput").Text = pump;
             Call("m_commentInput_KeyDown", null, new KeyEventArgs(Keys.Return));
-            Assert.AreEqual("Pump", ((TCellNode)Ladder.Data[0]).Comment);
+            Assert.AreEqual(pump, ((TCellNode)Ladder.Data[0]).Comment);
             Call("DeleteCellOnCursor", 0);          // Delete on a comment row removes the row
             Assert.AreEqual(3, Ladder.Data.Count);
+            // Undo brings the row back without a cell buffer; copying it keeps the first 255 bytes,
+            // the most its one length byte holds.
+            Call("sbCmdUndo_Click", null, EventArgs.Empty);
+            UI.Call(Get<LadderView>("m_LadderView"), "LadderView_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 100, 10, 0));
+            Cursor(0, 0);
+            Call("CmdCopyClick", null, EventArgs.Empty);
+            Assert.AreEqual(new[] { pump.Substring(0, 255) }, ClipboardAPI.Data.Ladder.Cast<TCellNode>().Select(n => n.Comment).ToArray());
+            Call("DeleteCellOnCursor", 0);
             Call("PutMlcCell", new Point(0, 1), (byte)1);
             Cursor(1, 0);
             Call("DeleteCellOnCursor", 0);          // a cell without a link above goes without DelCell
@@ -170,6 +180,20 @@ namespace MLCEdit.Tests
             Answer<EditView>(() => Call("mainForm_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Return)),
                 d => { d.NameInput.Text = " Start "; d.CommentInput.Text = "Start push button"; }, "CommentOK_Click");
             Assert.AreEqual(new[] { "Start", "Start push button" }, new[] { CellComment.GetCellShortComment("I0"), CellComment.GetCellLongComment("I0") });
+        }
+
+        [Test]
+        public void PageDownOnePageBeforeTheEndGoesToTheLastRow()
+        {
+            form.Show();
+            LadderView view = Get<LadderView>("m_LadderView");
+            int rows = view.nRowsPerPage;
+            Cursor(1, 0);
+            Answer<InsLineForm>(() => Call("CmdInsLineClick", null, EventArgs.Empty), d => d.InsLineInput.Text = (rows - 3).ToString(), "button1_Click");
+            Assert.AreEqual(rows, Ladder.Data.Count);
+            view.SetCursorPosition(0, 0);
+            UI.Call(view, "LadderView_KeyUp", view, new KeyEventArgs(Keys.PageDown));
+            Assert.AreEqual(rows - 1, form.CursorPos.Y);
         }
     }
 }

@@ -81,6 +81,33 @@ namespace MLCEdit.Tests
         }
 
         [Test]
+        public void CommentsLongerThanALengthByteAreCutOnSave()
+        {
+            mainForm f = Build();
+            TCellNode n = Row(1);
+            n.Comment = new string('A', 300);
+            Ladder.Data[1] = n;
+            CellComment.EditCellComment("I1", "啟動", new string('長', 200));
+            Call(f, "SaveFile", lad);
+            Call(f, "Openfile", lad);
+            Call(f, "menuItem3_Click", f, EventArgs.Empty);             // Big5 forced
+            Assert.AreEqual(6, Ladder.Data.Count);
+            Assert.AreEqual(new byte[] { 207, 213, 1, 208 }, new[] { 2, 3, 4, 5 }.Select(i => Row(i).PlcBuf[1]).ToArray());
+            Assert.AreEqual(new string('A', 255), Row(1).Comment);
+            StringAssert.StartsWith(new string('長', 100), CellComment.GetCellLongComment("I1"));
+        }
+
+        [Test]
+        public void CancelledSaveDialogKeepsTheNewFile()
+        {
+            mainForm f = Build();
+            Answer<Form>(() => Call(f, "CmdNewFileClick", f, EventArgs.Empty),
+                d => d.DialogResult = d.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.Cancel);
+            Assert.AreEqual(6, Ladder.Data.Count);
+            Assert.IsTrue(Ladder.EditDirty);
+        }
+
+        [Test]
         public void SaveAsSeparatedWritesLcSidecarThatOpenReads()
         {
             mainForm f = Build();
@@ -175,6 +202,7 @@ namespace MLCEdit.Tests
             CellComment.AddCusCmt2Res().OutputCusRes(dat);
             StringAssert.Contains("I1\t啟動\t啟動按鈕", File.ReadAllText(dat));
             CellComment.EditCellComment("I1", "", "");
+            File.AppendAllText(dat, "\tno name\t" + Environment.NewLine);   // a line with no name comes first in the library
             TRegCmtRes res = new TRegCmtRes();
             res.AddRes(dat, true);
             res.AddRes(Path.Combine(Path.GetDirectoryName(typeof(mainForm).Assembly.Location), "StdComment.csr"), false);

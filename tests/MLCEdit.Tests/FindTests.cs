@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MLCEdit.Dialog;
 using MLCEdit.Tools;
@@ -98,6 +99,14 @@ namespace MLCEdit.Tests
             mainForm g = new mainForm(file2);
             CollectionAssert.AreEqual(new[] { "sub.lad", "P1", "P4" }, Ladder.ProgramNameList);
             Assert.AreEqual(new[] { "Sub one", "Four" }, new[] { 3, 7 }.Select(r => ((TCellNode)Ladder.Data[r]).Comment).ToArray());
+
+            // Delete P4 from its tree menu: the next right-click checks a node still in the tree.
+            TreeView tree = (TreeView)typeof(mainForm).GetField("m_FileManageTreeView", Any).GetValue(g);
+            FieldInfo target = tree.GetType().GetField("m_EditTreeNode", Any);
+            target.SetValue(tree, ((TreeNode)tree.GetType().GetField("m_SubProgramNode", Any).GetValue(tree)).Nodes[1]);
+            Call(tree, "menuItemDeleteSubProgram_Click", null, EventArgs.Empty);
+            CollectionAssert.AreEqual(new[] { "sub.lad", "P1" }, Ladder.ProgramNameList);
+            Assert.AreSame(tree, ((TreeNode)target.GetValue(tree)).TreeView);
         }
 
         [Test]

@@ -130,6 +130,9 @@ namespace MLCEdit.Tests
                 Field<TextBox>(edit, "textBox_RegisterValue").Text = "1F";
                 Call(edit, "btn_Enter_Click", null, EventArgs.Empty);
                 Assert.AreEqual(31, plc.GetDeviceInfo("R5").status);
+                Field<TextBox>(edit, "textBox_RegisterValue").Text = "";
+                StringAssert.StartsWith(mainForm.ResourcesManager.GetString("SysString_FormatErr"), Answer(() => Call(edit, "btn_Enter_Click", null, EventArgs.Empty)));
+                Assert.AreEqual(31, plc.GetDeviceInfo("R5").status);
             }
             finally
             {
@@ -138,6 +141,7 @@ namespace MLCEdit.Tests
             }
             Assert.AreEqual(MLCEdit.Enum.System.Mode.Edit, mainForm.EditorMode);
             Assert.IsTrue(Field<MenuItem>(form, "menuItemC_WriteToCNC").Enabled);
+            Assert.IsFalse(Field<MenuItem>(form, "menuItemE9").Enabled);      // nothing to undo: Ctrl+Z stays off
             Assert.AreEqual(0, LadDllAPI.GetIBit(0));
         }
 
