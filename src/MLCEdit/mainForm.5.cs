@@ -202,27 +202,27 @@ namespace MLCEdit
 
 		private void ShowEditContextMenu()
 		{
-            byte[] array = new byte[8];
+            byte[] cellBytes = new byte[8];
             string operandName = null;
-            bool flag = false;
+            bool hasOperand = false;
             TCellNode cellNode = (TCellNode)Ladder.Data[m_CursorPos.Y];
             if (!cellNode.isComment)
             {
                 // Each cell takes 4 bytes of the row buffer and byte 1 of a cell is its op code,
                 // so column 3 reads its op code from byte 13.
-                PLCOP pLCOP = plc.MapPlcOp(cellNode.PlcBuf[4 * m_CursorPos.X + 1]);
-                if (pLCOP.BiCell)
+                PLCOP op = plc.MapPlcOp(cellNode.PlcBuf[4 * m_CursorPos.X + 1]);
+                if (op.BiCell)
                 {
                     // A BiCell op spans two cell slots, so 8 bytes are copied instead of 4 to take
                     // in the second slot's operand data.
-                    array = plc.Copy(cellNode.PlcBuf, m_CursorPos.X * 4, array, 0, 8);
+                    cellBytes = plc.Copy(cellNode.PlcBuf, m_CursorPos.X * 4, cellBytes, 0, 8);
                 }
                 else
                 {
-                    array = plc.Copy(cellNode.PlcBuf, m_CursorPos.X * 4, array, 0, 4);
+                    cellBytes = plc.Copy(cellNode.PlcBuf, m_CursorPos.X * 4, cellBytes, 0, 4);
                 }
 
-				switch (pLCOP.group)
+				switch (op.group)
 				{
 				case GroupType.Contact:
 				case GroupType.Coil:
@@ -231,9 +231,9 @@ namespace MLCEdit
 				case GroupType.Axis:
 					// Bit-type groups take their printable operand from operand 1 at offset 2; the
 					// function-like groups below take it from operand 2 at offset 4.
-					operandName = plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, array);
+					operandName = plc.GetOperand(op.group, op.op1addrmode, 2, cellBytes);
 					operandName = plc.GetPrintString(operandName);
-					flag = true;
+					hasOperand = true;
 					break;
 				case GroupType.Function:
 				case GroupType.Coord:
@@ -242,15 +242,15 @@ namespace MLCEdit
 				case GroupType.RS232:
 				case GroupType.FileSys:
 				case GroupType.External:
-					operandName = plc.GetOperand(pLCOP.group, pLCOP.op2addrmode, 4, array);
+					operandName = plc.GetOperand(op.group, op.op2addrmode, 4, cellBytes);
 					operandName = plc.GetPrintString(operandName);
-					flag = true;
+					hasOperand = true;
 					break;
 				}
 			}
 			ContextMenu contextMenu = new ContextMenu();
 			MenuItem menuItem;
-			if (flag)
+			if (hasOperand)
 			{
 				menuItem = new MenuItem();
 				menuItem.Text = mainForm.ResourcesManager.GetString("SystemString10");
@@ -306,25 +306,25 @@ namespace MLCEdit
 		private void ShowEnableContextMenu()
 		{
 			TCellNode cellNode = (TCellNode) Ladder.Data[m_CursorPos.Y];
-			PLCOP pLCOP = plc.MapPlcOp(cellNode.PlcBuf[m_CursorPos.X * 4 + 1]);
+			PLCOP op = plc.MapPlcOp(cellNode.PlcBuf[m_CursorPos.X * 4 + 1]);
 			// The op byte is mapped before the comment check, so it is read from a comment row's
 			// zeroed buffer too; only the checks below decide whether a menu is shown.
 			if (cellNode.isComment)
 			{
 				return;
 			}
-			if (pLCOP.group != GroupType.Contact)
+			if (op.group != GroupType.Contact)
 			{
 				return;
 			}
 			byte[] Source = new byte[8];
 			Source = plc.Copy(cellNode.PlcBuf, 4 * m_CursorPos.X, Source, 0, 4);
-			string operand = plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, Source);
+			string operand = plc.GetOperand(op.group, op.op1addrmode, 2, Source);
 			TDeviceInfo deviceInfo = plc.GetDeviceInfo(operand);
 			// Only I, A and register bits are offered ON/OFF forcing; other contact operands
 			// return without a menu.
-			bool flag = deviceInfo.deviceType == DeviceType.I_Bit || deviceInfo.deviceType == DeviceType.A_Bit || deviceInfo.deviceType == DeviceType.Register_Bit;
-			if (!flag)
+			bool canForce = deviceInfo.deviceType == DeviceType.I_Bit || deviceInfo.deviceType == DeviceType.A_Bit || deviceInfo.deviceType == DeviceType.Register_Bit;
+			if (!canForce)
 			{
 				return;
 			}
@@ -349,20 +349,20 @@ namespace MLCEdit
 		private void ForceOnClick(object sender, EventArgs e)
 		{
 			TCellNode cellNode = (TCellNode) Ladder.Data[m_CursorPos.Y];
-			PLCOP pLCOP = plc.MapPlcOp(cellNode.PlcBuf[4 * m_CursorPos.X + 1]);
+			PLCOP op = plc.MapPlcOp(cellNode.PlcBuf[4 * m_CursorPos.X + 1]);
 			byte[] Source = new byte[8];
 			Source = plc.Copy(cellNode.PlcBuf, 4 * m_CursorPos.X, Source, 0, 4);
-			string operand = plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, Source);
+			string operand = plc.GetOperand(op.group, op.op1addrmode, 2, Source);
 			plc.PutDeviceBitValue(operand, true);
 		}
 
 		private void ForceOffClick(object sender, EventArgs e)
 		{
 			TCellNode cellNode = (TCellNode) Ladder.Data[m_CursorPos.Y];
-			PLCOP pLCOP = plc.MapPlcOp(cellNode.PlcBuf[4 * m_CursorPos.X + 1]);
+			PLCOP op = plc.MapPlcOp(cellNode.PlcBuf[4 * m_CursorPos.X + 1]);
 			byte[] Source = new byte[8];
 			Source = plc.Copy(cellNode.PlcBuf, 4 * m_CursorPos.X, Source, 0, 4);
-			string operand = plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, Source);
+			string operand = plc.GetOperand(op.group, op.op1addrmode, 2, Source);
 			plc.PutDeviceBitValue(operand, false);
 		}
 
@@ -473,35 +473,35 @@ namespace MLCEdit
 			{
 				return;
 			}
-            PLCOP pLCOP = plc.MapPlcOp(cellNode.PlcBuf[4 * col + 1]);
+            PLCOP op = plc.MapPlcOp(cellNode.PlcBuf[4 * col + 1]);
 			// When the cursor sits on the second slot of a two-slot cell, the column steps back
 			// one so the operand is decoded from the cell's first slot.
 			if (!IsCellFirst(cellNode, col))
 			{
 				col--;
-				pLCOP = plc.MapPlcOp(cellNode.PlcBuf[4 * col + 1]);
+				op = plc.MapPlcOp(cellNode.PlcBuf[4 * col + 1]);
 			}
-			byte[] array = null;
-			if (pLCOP.BiCell)
+			byte[] cellBytes = null;
+			if (op.BiCell)
 			{
-				array = plc.Copy(cellNode.PlcBuf, col * 4, new byte[8], 0, 8);
+				cellBytes = plc.Copy(cellNode.PlcBuf, col * 4, new byte[8], 0, 8);
 			}
 			else
 			{
-				array = plc.Copy(cellNode.PlcBuf, col * 4, new byte[8], 0, 4);
+				cellBytes = plc.Copy(cellNode.PlcBuf, col * 4, new byte[8], 0, 4);
 			}
-			string text = null;
-			switch (pLCOP.group)
+			string operand = null;
+			switch (op.group)
 			{
 			case GroupType.Contact:
 			case GroupType.Coil:
-				text = plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, array);
-				m_CellPosListView.Update(plc.GetPrintString(text));
+				operand = plc.GetOperand(op.group, op.op1addrmode, 2, cellBytes);
+				m_CellPosListView.Update(plc.GetPrintString(operand));
 				m_CellPosListView.MarkListViewDetial(m_CursorPos.Y, m_CursorPos.X);
 				break;
 			case GroupType.Timer:
-				text = plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, array);
-				m_CellPosListView.Update(plc.GetPrintString(text));
+				operand = plc.GetOperand(op.group, op.op1addrmode, 2, cellBytes);
+				m_CellPosListView.Update(plc.GetPrintString(operand));
 				m_CellPosListView.MarkListViewDetial(m_CursorPos.Y, m_CursorPos.X);
 				break;
 			case GroupType.Function:
@@ -515,8 +515,8 @@ namespace MLCEdit
 			case GroupType.External:
 				// When operand 1 is a constant, the cell is listed by operand 2 instead, so that a
 				// device name is shown rather than a number.
-				text = ((pLCOP.op1addrmode != OperandType.ConstValue) ? plc.GetOperand(pLCOP.group, pLCOP.op1addrmode, 2, array) : plc.GetOperand(pLCOP.group, pLCOP.op2addrmode, 4, array));
-				m_CellPosListView.Update(plc.GetPrintString(text));
+				operand = ((op.op1addrmode != OperandType.ConstValue) ? plc.GetOperand(op.group, op.op1addrmode, 2, cellBytes) : plc.GetOperand(op.group, op.op2addrmode, 4, cellBytes));
+				m_CellPosListView.Update(plc.GetPrintString(operand));
 				m_CellPosListView.MarkListViewDetial(m_CursorPos.Y, m_CursorPos.X);
 				break;
 			case GroupType.Null:
@@ -536,9 +536,9 @@ namespace MLCEdit
 					(row / m_LadderView.nRowsPerPage + 1).ToString()
 				});
 			}
-			if (m_CellCommentView != null && text != null && text.Length > 0)
+			if (m_CellCommentView != null && operand != null && operand.Length > 0)
 			{
-				m_CellCommentView.SetActivePage(plc.GetPrintString(text));
+				m_CellCommentView.SetActivePage(plc.GetPrintString(operand));
 			}
 		}
 
@@ -741,7 +741,7 @@ namespace MLCEdit
                     if (tCellNode.isComment)
                     {
                         this.progressBar.Value++;
-                        string @string = "";
+                        string decodedComment = "";
                         if (allComment[0] == null)
                         {
                             tCellNode.Comment = "";
@@ -751,8 +751,8 @@ namespace MLCEdit
                             byte[] commentBytes = (byte[])allComment[0];
                             // The bytes are decoded as Big5 and then converted to Simplified
                             // script with locale ID 9.
-                            @string = Encoding.GetEncoding("Big5").GetString(commentBytes, 0, commentBytes.Length);
-                            tCellNode.Comment = Strings.StrConv(@string, VbStrConv.SimplifiedChinese, 9);
+                            decodedComment = Encoding.GetEncoding("Big5").GetString(commentBytes, 0, commentBytes.Length);
+                            tCellNode.Comment = Strings.StrConv(decodedComment, VbStrConv.SimplifiedChinese, 9);
                         }
                         // TCellNode is a struct, so the changed copy has to be put back into the
                         // list in place of the old row.
@@ -776,10 +776,10 @@ namespace MLCEdit
 		/// </summary>
 		private string CommentCTtoCS(string ori)
 		{
-			object missing = Type.Missing;
-			object missing2 = Type.Missing;
-			object missing3 = Type.Missing;
-			object missing4 = Type.Missing;
+			object template = Type.Missing;
+			object newTemplate = Type.Missing;
+			object documentType = Type.Missing;
+			object visible = Type.Missing;
             Microsoft.Office.Interop.Word._Application application = null;
             Microsoft.Office.Interop.Word._Document document = null;
 			object saveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
@@ -788,7 +788,7 @@ namespace MLCEdit
 			try
 			{
 				application = new Microsoft.Office.Interop.Word.Application();
-				document = application.Documents.Add(ref missing, ref missing2, ref missing3, ref missing4);
+				document = application.Documents.Add(ref template, ref newTemplate, ref documentType, ref visible);
 				application.Selection.TypeText(ori);
 				application.Selection.Range.TCSCConverter(Microsoft.Office.Interop.Word.WdTCSCConverterDirection.wdTCSCConverterDirectionTCSC, true, true);
 				application.ActiveDocument.Select();
@@ -819,7 +819,7 @@ namespace MLCEdit
                     if (tCellNode.isComment)
                     {
                         this.progressBar.Value++;
-                        string @string = "";
+                        string decodedComment = "";
                         if (allComment[0] == null)
                         {
                             tCellNode.Comment = "";
@@ -829,8 +829,8 @@ namespace MLCEdit
                             byte[] commentBytes = (byte[])allComment[0];
                             // The bytes are decoded as GB2312 before conversion to Traditional
                             // script, the reverse of CommentCTtoCS.
-                            @string = Encoding.GetEncoding("GB2312").GetString(commentBytes, 0, commentBytes.Length);
-                            tCellNode.Comment = Strings.StrConv(@string, VbStrConv.TraditionalChinese, 9);
+                            decodedComment = Encoding.GetEncoding("GB2312").GetString(commentBytes, 0, commentBytes.Length);
+                            tCellNode.Comment = Strings.StrConv(decodedComment, VbStrConv.TraditionalChinese, 9);
                         }
                         Ladder.Data.RemoveAt(i);
                         Ladder.Data.Insert(i, tCellNode);
