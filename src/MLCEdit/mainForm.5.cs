@@ -182,8 +182,7 @@ namespace MLCEdit
 			{
 				HideCommentInputBox();
 			}
-			EditType requestedEditType = editType;
-			switch (requestedEditType)
+			switch (editType)
 			{
 			case EditType.ShowEnableMenu:
 				ShowEnableContextMenu();
@@ -298,8 +297,8 @@ namespace MLCEdit
 			contextMenu.MenuItems.Add(menuItem);
 			// Cells are drawn 60 pixels wide and rows 50 pixels high, scaled by the form stretch
 			// factors; the menu opens one cell to the right and half a row down from the cursor.
-			int x = (int) ((double) ((m_CursorPos.X + 1) * 60) * mainForm.HStretch);
-            int y = (int)((double)((m_CursorPos.Y - m_ShowStartRow - m_LadderView.nTopShowRow) * 50) * mainForm.VStretch + 25.0);
+			int x = (int) ((m_CursorPos.X + 1) * 60 * mainForm.HStretch);
+            int y = (int)((m_CursorPos.Y - m_ShowStartRow - m_LadderView.nTopShowRow) * 50 * mainForm.VStretch + 25.0);
             contextMenu.Show(m_LadderView, new Point(x, y));
         }
 
@@ -374,8 +373,7 @@ namespace MLCEdit
 			{
 				return;
 			}
-			byte opMode = m_OpMode;
-			switch (opMode)
+			switch (m_OpMode)
 			{
 			// A vertical connection links the cursor row with the row above, so both rows are
 			// saved for undo; on row 0 only that row is saved.
