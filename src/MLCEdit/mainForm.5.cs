@@ -388,19 +388,19 @@ namespace MLCEdit
 				}
 				PutVerticalConnect(y, x);
 				break;
-			case 13:
+			case (byte)DecodeType.ADDR_BLANK_P_CELL:
 				CopyToUndo(true, false, false, m_CursorPos.Y, m_CursorPos.Y);
 				PutHorzontalConnect(y, x);
 				break;
 			// These two ops are not placed here; inside a subprogram only a message is shown, and
 			// the data-changed event still fires afterwards.
-			case 208:
+			case (byte)DecodeType.ADDR_RTS_P_CELL:
 				if (Ladder.isSubProgram(m_ActiveProgram))
 				{
 					MessageBox.Show(mainForm.ResourcesManager.GetString("Edit_RTSHasExisted"));
 				}
 				break;
-			case 213:
+			case (byte)DecodeType.ADDR_LABEL_P_CELL:
 				if (Ladder.isSubProgram(m_ActiveProgram))
 				{
 					MessageBox.Show(mainForm.ResourcesManager.GetString("Edit_LabelHasExisted"));
