@@ -347,7 +347,7 @@ namespace MLCEdit
         }
         void Openfile(string filename)
         {
-            string text = "";
+            string warnString = "";
             TCellNode t;
             int flen;
             byte[] FileBuf = new byte[40];
@@ -589,9 +589,9 @@ namespace MLCEdit
             }
             EditFilename = filename;
             SetTitle();
-            if (!Ladder.ReloadProgramList(Path.GetFileName(filename), ref text))
+            if (!Ladder.ReloadProgramList(Path.GetFileName(filename), ref warnString))
             {
-                MessageBox.Show(text);
+                MessageBox.Show(warnString);
             }
             // View refresh is turned off while the comments are added one line at a time, and
             // turned back on after loading.
@@ -611,17 +611,17 @@ namespace MLCEdit
                 {
                     try
                     {
-                        string X0, X1, X2_left;
+                        string cellName, shortComment, longComment;
                         string s = fs.ReadLine();
                         // Each line has the form <name><short><long>. The long part runs to the
                         // last '>', so it may itself contain '>'. A line that does not match is
                         // skipped.
-                        X0 = s.Substring(s.IndexOf("<") + 1, s.IndexOf("><") - s.IndexOf("<") - 1);
+                        cellName = s.Substring(s.IndexOf("<") + 1, s.IndexOf("><") - s.IndexOf("<") - 1);
                         s = s.Substring(s.IndexOf(">") + 1);
-                        X1 = s.Substring(s.IndexOf("<") + 1, s.IndexOf("><") - s.IndexOf("<") - 1);
+                        shortComment = s.Substring(s.IndexOf("<") + 1, s.IndexOf("><") - s.IndexOf("<") - 1);
                         s = s.Substring(s.IndexOf(">") + 1);
-                        X2_left = s.Substring(s.IndexOf("<") + 1, s.LastIndexOf(">") - s.IndexOf("<") - 1);
-                        CellComment.EditCellComment(X0, X1, X2_left);
+                        longComment = s.Substring(s.IndexOf("<") + 1, s.LastIndexOf(">") - s.IndexOf("<") - 1);
+                        CellComment.EditCellComment(cellName, shortComment, longComment);
                     }
                     catch (Exception)
                     { }
@@ -865,25 +865,25 @@ namespace MLCEdit
             byte[] FileBuf = new byte[40];
             // These two bytes (0, 0xFE) end the file. They are shorter than a record, so Openfile
             // skips them.
-            byte[] n2ff = new byte[2];
-            n2ff[0] = 0;
-            n2ff[1] = 0xff - 1;
+            byte[] endMarker = new byte[2];
+            endMarker[0] = 0;
+            endMarker[1] = 0xff - 1;
             TCellNode t;
-            ArrayList array = new ArrayList();
+            ArrayList rowComments = new ArrayList();
             for (int i = 0; i < Ladder.Data.Count; i++)
             {
                 t = (TCellNode)Ladder.Data[i];
                 if (t.isComment)
                 {
-                    array.Add(t.Comment);
+                    rowComments.Add(t.Comment);
                 }
             }
             // Row comments are saved as Traditional Chinese in Big5, whatever script was used
-            // while editing. Array keeps the comment rows in row order and is used up one entry
-            // per comment row.
-            if (array.Count > 0)
+            // while editing. rowComments keeps the comment rows in row order and is used up one
+            // entry per comment row.
+            if (rowComments.Count > 0)
             {
-                array = ArrayListCStoCT(array);
+                rowComments = ArrayListCStoCT(rowComments);
             }
             byte[] buf;
             for (int i = 0; i < Ladder.Data.Count; i++)
@@ -891,8 +891,8 @@ namespace MLCEdit
                 t = (TCellNode)Ladder.Data[i];
                 if (t.isComment)
                 {
-                    buf = System.Text.Encoding.GetEncoding("Big5").GetBytes((string)array[0]);
-                    array.RemoveAt(0);
+                    buf = System.Text.Encoding.GetEncoding("Big5").GetBytes((string)rowComments[0]);
+                    rowComments.RemoveAt(0);
                     for (int idx = 0; idx < 40; idx++)
                     {
                         FileBuf[idx] = 0;
@@ -987,23 +987,23 @@ namespace MLCEdit
                                         string s = Convert.ToString(LadVer) + '\t'
                                                 + "If you see this message, please upgrade your ladder editor.";
                                         // Type = 0 This is a message to announce.
-                                        byte[] d1 = System.Text.Encoding.GetEncoding("Big5").GetBytes(s);
+                                        byte[] noticeBytes = System.Text.Encoding.GetEncoding("Big5").GetBytes(s);
                                         buf[0] = 0;
                                         buf[1] = 0;
-                                        buf[2] = (byte)d1.Length;
+                                        buf[2] = (byte)noticeBytes.Length;
                                         buf[3] = 2;	//字體類型
-                                        WriteMsg(fp, buf, d1);
+                                        WriteMsg(fp, buf, noticeBytes);
                                     }
                                     c.ShortComment = Strings.StrConv(c.ShortComment, VbStrConv.TraditionalChinese, 1033);
                                     c.LongComment = Strings.StrConv(c.LongComment, VbStrConv.TraditionalChinese, 1033);
-                                    byte[] d2 = Encoding.GetEncoding("Big5")
+                                    byte[] commentBytes = Encoding.GetEncoding("Big5")
                                             .GetBytes(c.Name + " \t" + c.ShortComment + " \t" + c.LongComment);
                                     buf[0] = 0;
                                     buf[1] = 0;
-                                    d2 = FitCommentLength(d2);
-                                    buf[2] = (byte)d2.Length;
+                                    commentBytes = FitCommentLength(commentBytes);
+                                    buf[2] = (byte)commentBytes.Length;
                                     buf[3] = 4;	//字體類型
-                                    WriteMsg(fp, buf, d2);
+                                    WriteMsg(fp, buf, commentBytes);
                                     varCount++;
                                 }
                             }
@@ -1015,8 +1015,8 @@ namespace MLCEdit
                     SaveVarCmt(szFilename);
                 }
             }
-            fp.WriteByte(n2ff[0]);
-            fp.WriteByte(n2ff[1]);
+            fp.WriteByte(endMarker[0]);
+            fp.WriteByte(endMarker[1]);
             fp.Close();
             Ladder.EditDirty = false;
         }
