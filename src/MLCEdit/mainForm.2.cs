@@ -123,7 +123,7 @@ namespace MLCEdit
                     {
                         // Bit 0x1 of this cell pairs with bit 0x4 of the next cell. If exactly one
                         // of them is set, both are cleared.
-                        if ((((L[n] & 1) == 0) != ((L[n + 8] & 4) == 0)))
+                        if ((((L[n] & LINE_RU) == 0) != ((L[n + 8] & LINE_LU) == 0)))
                         {
                             L[n] = (byte)(L[n] & 14);
                             L[n + 8] = (byte)(L[n + 8] & 11);
@@ -131,7 +131,7 @@ namespace MLCEdit
                         }
                         // Bit 0x2 of this cell pairs with bit 0x8 of the next cell, and the rule
                         // is the same.
-                        if ((((L[n] & 2) == 0) != ((L[n + 8] & 8) == 0)))
+                        if ((((L[n] & LINE_RD) == 0) != ((L[n + 8] & LINE_LD) == 0)))
                         {
                             L[n] = (byte)(L[n] & 13);
                             L[n + 8] = (byte)(L[n + 8] & 7);
@@ -155,13 +155,13 @@ namespace MLCEdit
                 {
                     // Same pairing as above, but for a single-width cell, whose neighbour is at
                     // n+4.
-                    if ((((L[n] & 1) == 0) != ((L[n + 4] & 4) == 0)))
+                    if ((((L[n] & LINE_RU) == 0) != ((L[n + 4] & LINE_LU) == 0)))
                     {
                         L[n] = (byte)(L[n] & 14);
                         L[n + 4] = (byte)(L[n + 4] & 11);
                         change = true;
                     }
-                    if ((((L[n] & 2) == 0) != ((L[n + 4] & 8) == 0)))
+                    if ((((L[n] & LINE_RD) == 0) != ((L[n + 4] & LINE_LD) == 0)))
                     {
                         L[n] = (byte)(L[n] & 13);
                         L[n + 4] = (byte)(L[n + 4] & 7);
@@ -218,50 +218,50 @@ namespace MLCEdit
                 // A vertical link is kept only when L1 points down (0x8) and L2 points up (0x4) in
                 // the same column.
                 if (!remove &&  !remove2
-                    && (L1[n] & 8) != 0 && (L2[n] & 4) != 0)
+                    && (L1[n] & LINE_LD) != 0 && (L2[n] & LINE_LU) != 0)
                 {
                     // A Dn => B Up
-                    A[n] |= 8;
-                    B[n] |= 4;
+                    A[n] |= LINE_LD;
+                    B[n] |= LINE_LU;
                 }
                 if (!remove && !remove2)
                 {
                     if (!op1.BiCell && !op2.BiCell
-                        && (L1[n] & 2) != 0 && (L2[n] & 1) != 0)
+                        && (L1[n] & LINE_RD) != 0 && (L2[n] & LINE_RU) != 0)
                     {
                         //same update, R = ?Lr
-                        A[n] |= 2;
-                        B[n] |= 1;
+                        A[n] |= LINE_RD;
+                        B[n] |= LINE_RU;
                     }
                 }
                 else if (remove && !remove2)
                 {
                     if (!op2.BiCell
-                        && (L1[n - 4] & 1) != 0 && (L2[n] & 1) != 0)
+                        && (L1[n - 4] & LINE_RU) != 0 && (L2[n] & LINE_RU) != 0)
                     {
                         //   RO -> Lr
-                        A[n-4] |= 2;
-                        B[n] |= 1;
+                        A[n-4] |= LINE_RD;
+                        B[n] |= LINE_RU;
                     }
                 }
                 else if (!remove && remove2)
                 {
                     if (!op1.BiCell
-                        && (L1[n] & 1) != 0 && (L2[n-4]& 1) != 0)
+                        && (L1[n] & LINE_RU) != 0 && (L2[n-4]& LINE_RU) != 0)
                     {
                         //   RO -> Lr
-                        A[n] |= 2;
-                        B[n-4] |= 1;
+                        A[n] |= LINE_RD;
+                        B[n-4] |= LINE_RU;
                     }
                 }
                 else if (remove)
                 {
                     if (remove2
-                        && (L1[n - 4] & 1) != 0 && (L2[n - 4] & 1) != 0)
+                        && (L1[n - 4] & LINE_RU) != 0 && (L2[n - 4] & LINE_RU) != 0)
                     {
                         //   RO -> Lr
-                        A[n-4] |= 2;
-                        B[n-4] |= 1;
+                        A[n-4] |= LINE_RD;
+                        B[n-4] |= LINE_RU;
                     }
                 }
                 // The flag is set for one step only, right after a BiCell's first cell, so that
