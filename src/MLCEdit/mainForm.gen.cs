@@ -125,10 +125,10 @@ namespace MLCEdit
 				// The clipboard comment replaces the selected text. Text "abcdef" with selection
 				// start 2 and length 2, pasted "XY", becomes "abXYef" with the caret at 4.
 				int pos = this.m_commentInput.SelectionStart;
-				string str1 = this.m_commentInput.Text.Substring(0,pos);				
-				string str2 = this.m_commentInput.Text.Substring(pos + this.m_commentInput.SelectionLength);
+				string textBefore = this.m_commentInput.Text.Substring(0,pos);				
+				string textAfter = this.m_commentInput.Text.Substring(pos + this.m_commentInput.SelectionLength);
 				
-				this.m_commentInput.Text = str1 + ClipboardAPI.Data.Comment + str2;
+				this.m_commentInput.Text = textBefore + ClipboardAPI.Data.Comment + textAfter;
 				this.m_commentInput.SelectionStart = pos + ClipboardAPI.Data.Comment.Length;
 			}
 			else
@@ -204,12 +204,12 @@ namespace MLCEdit
 		private string GetMarkCellComments()
 		{
 			string str = "";
-			System.Collections.ArrayList array = new System.Collections.ArrayList();
+			System.Collections.ArrayList markedCells = new System.Collections.ArrayList();
 			for(int row = m_LadderView.MarkRegion.Top + m_ShowStartRow; row <= m_LadderView.MarkRegion.Bottom + m_ShowStartRow; row ++)
 			{
-				AddCellCommentToList(array,row,m_LadderView.MarkRegion.Left,m_LadderView.MarkRegion.Right);				
+				AddCellCommentToList(markedCells,row,m_LadderView.MarkRegion.Left,m_LadderView.MarkRegion.Right);				
 			}
-			foreach(Cell cell in array)
+			foreach(Cell cell in markedCells)
 			{
 				// Every cell adds three lines, in the order PasteCellComments reads them back.
 				str += cell.Name + "\n" + cell.ShortComment + "\n" + cell.LongComment + "\n";
