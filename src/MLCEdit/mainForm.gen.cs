@@ -850,7 +850,7 @@ namespace MLCEdit
 		}
 		void spd1_7Click(object Sender, EventArgs e)
 		{			
-			this.m_OpMode = 13;			
+			this.m_OpMode = (byte)DecodeType.ADDR_BLANK_P_CELL;			
 			this.statusLabel2.Text = "Obj: ----";
 		}
 
