@@ -247,7 +247,7 @@ namespace MLCEdit
                     }
                 }
                 object missing = Missing.Value;
-                object o = wordfilename;
+                object fileName = wordfilename;
                 Microsoft.Office.Interop.Word.Application wordApp = new Microsoft.Office.Interop.Word.ApplicationClass();
                 Microsoft.Office.Interop.Word.Document doc = wordApp.Documents.Add(ref missing, ref missing, ref missing, ref missing);
                 wordApp.ActiveWindow.View.Type = WdViewType.wdOutlineView;
@@ -256,9 +256,9 @@ namespace MLCEdit
                 wordApp.Selection.ParagraphFormat.Alignment = WdParagraphAlignment.wdAlignParagraphRight;
                 wordApp.ActiveWindow.View.SeekView = WdSeekView.wdSeekMainDocument;
                 wordApp.Selection.ParagraphFormat.LineSpacing = 15f;
-                object sCount = 14;
-                object sCount1 = WdUnits.wdLine;
-                wordApp.Selection.MoveDown(ref sCount1, ref sCount, ref missing);
+                object moveCount = 14;
+                object moveUnit = WdUnits.wdLine;
+                wordApp.Selection.MoveDown(ref moveUnit, ref moveCount, ref missing);
                 wordApp.Selection.TypeParagraph();
                 // The row count is allCommentCount plus 10. For example, 25 cells gives a 35-row
                 // table. That leaves room for the header row and one title row per group, which
@@ -283,7 +283,7 @@ namespace MLCEdit
                         // Each group title row is merged with the first row's third cell, so the
                         // merge always refers to row 1.
                         table.Cell(count, 1).Merge(table.Cell(1, 3));
-                        wordApp.Selection.Move(ref sCount1, ref sCount);
+                        wordApp.Selection.Move(ref moveUnit, ref moveCount);
                         count++;
                         for (int cCount = 0; cCount < listArray[key].Count; cCount++)
                         {
@@ -305,7 +305,7 @@ namespace MLCEdit
                             count++;
                             
                         }
-                        sCount = count;
+                        moveCount = count;
                     }
                 }
                 // The timestamp replaces the text of the last paragraph, which comes after the
@@ -314,7 +314,7 @@ namespace MLCEdit
                 doc.Paragraphs.Last.Alignment = WdParagraphAlignment.wdAlignParagraphRight;
                 // Only the document is saved. Neither the document nor Word is closed here, so the
                 // Word instance stays open after export.
-                doc.SaveAs(ref o, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                doc.SaveAs(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 ret = "Comment Output Success";
             }
             catch (Exception error)
@@ -725,49 +725,49 @@ namespace MLCEdit
         {
             TCellNode _Node;
             PLCOP Opcode;
-            int techCol;
+            int firstCol;
             byte CellData;
 
             _Node = (TCellNode)Ladder.Data[Row];
             if (!IsCellFirst(_Node, Col))
             {
-                techCol = Col - 1;
+                firstCol = Col - 1;
             }
             else
             {
-                techCol = Col;
+                firstCol = Col;
             }
-            CellData = _Node.PlcBuf[4 * techCol];
-            Opcode = plc.MapPlcOp(_Node.PlcBuf[4 * techCol + 1]);
+            CellData = _Node.PlcBuf[4 * firstCol];
+            Opcode = plc.MapPlcOp(_Node.PlcBuf[4 * firstCol + 1]);
 
-            DeleteCellCommentOnCursor(Row, techCol);
+            DeleteCellCommentOnCursor(Row, firstCol);
 
             if (Opcode.BiCell)  //如果是大Cell
             {
                 // The flags are split across the two slots. Bits 4 and 8 (0xc) stay on the first
                 // slot, and bits 1 and 2 (&3) move to the second slot, which is now empty. For
                 // example, 0x0F becomes 0x0C and 0x03.
-                _Node.PlcBuf[4 * techCol] = (byte)(CellData & 0xc);
-                _Node.PlcBuf[(4 * techCol) + 1] = 0;
-                _Node.PlcBuf[(4 * techCol) + 2] = 0;
-                _Node.PlcBuf[(4 * techCol) + 3] = 0;
-                _Node.PlcBuf[(4 * techCol) + 4] = (byte)(CellData & 3);
-                _Node.PlcBuf[(4 * techCol) + 5] = 0;
-                _Node.PlcBuf[(4 * techCol) + 6] = 0;
-                _Node.PlcBuf[(4 * techCol) + 7] = 0;
+                _Node.PlcBuf[4 * firstCol] = (byte)(CellData & 0xc);
+                _Node.PlcBuf[(4 * firstCol) + 1] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 2] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 3] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 4] = (byte)(CellData & 3);
+                _Node.PlcBuf[(4 * firstCol) + 5] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 6] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 7] = 0;
             }
             else
             {
-                _Node.PlcBuf[4 * techCol] = (byte)(CellData & 15);  //為了保留連線
-                _Node.PlcBuf[(4 * techCol) + 1] = 0;
-                _Node.PlcBuf[(4 * techCol) + 2] = 0;
-                _Node.PlcBuf[(4 * techCol) + 3] = 0;
+                _Node.PlcBuf[4 * firstCol] = (byte)(CellData & 15);  //為了保留連線
+                _Node.PlcBuf[(4 * firstCol) + 1] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 2] = 0;
+                _Node.PlcBuf[(4 * firstCol) + 3] = 0;
             }
             Ladder.EditDirty = true;
         }
 
         /// <summary>
-        /// Sets bit 4 on this row and bit 8 on the row above at techCol, and sets bits 1 and 2 on
+        /// Sets bit 4 on this row and bit 8 on the row above at firstCol, and sets bits 1 and 2 on
         /// the left neighbours. The erase methods above clear these same bits.
         /// </summary>
         private void PutVerticalConnect(int Row, int Col)
@@ -775,7 +775,7 @@ namespace MLCEdit
             //開始輸入MLC垂直連線
             TCellNode _Node;
             TCellNode _NodePre;
-            int techCol = 0;
+            int firstCol = 0;
 
             _Node = (TCellNode)Ladder.Data[Row];
             if (_Node.isComment)
@@ -784,14 +784,14 @@ namespace MLCEdit
             }
             if (!IsCellFirst(_Node, Col))
             {
-                techCol = Col - 1;
+                firstCol = Col - 1;
             }
             else
             {
-                techCol = Col;
+                firstCol = Col;
             }
 
-            if ((Row <= 0) || (techCol <= 0))
+            if ((Row <= 0) || (firstCol <= 0))
             {
                 MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -803,33 +803,33 @@ namespace MLCEdit
                 MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
-            // The row above must also have a cell start at techCol, so that both rows keep the
+            // The row above must also have a cell start at firstCol, so that both rows keep the
             // link flags in the same slot.
-            if (!IsCellFirst(_NodePre, techCol))
+            if (!IsCellFirst(_NodePre, firstCol))
             {
                 MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
 
-            _Node.PlcBuf[4 * techCol] = (byte)(_Node.PlcBuf[4 * techCol] | 4);
-            _NodePre.PlcBuf[4 * techCol] = (byte)(_NodePre.PlcBuf[4 * techCol] | 8);
+            _Node.PlcBuf[4 * firstCol] = (byte)(_Node.PlcBuf[4 * firstCol] | 4);
+            _NodePre.PlcBuf[4 * firstCol] = (byte)(_NodePre.PlcBuf[4 * firstCol] | 8);
 
-            if (!IsCellFirst(_Node, techCol - 1))
+            if (!IsCellFirst(_Node, firstCol - 1))
             {
-                _Node.PlcBuf[4 * (techCol - 2)] = (byte)(_Node.PlcBuf[4 * (techCol - 2)] | 1);
+                _Node.PlcBuf[4 * (firstCol - 2)] = (byte)(_Node.PlcBuf[4 * (firstCol - 2)] | 1);
             }
             else
             {
-                _Node.PlcBuf[4 * (techCol - 1)] = (byte)(_Node.PlcBuf[4 * (techCol - 1)] | 1);
+                _Node.PlcBuf[4 * (firstCol - 1)] = (byte)(_Node.PlcBuf[4 * (firstCol - 1)] | 1);
             }
 
-            if (!IsCellFirst(_NodePre, techCol - 1))
+            if (!IsCellFirst(_NodePre, firstCol - 1))
             {
-                _NodePre.PlcBuf[4 * (techCol - 2)] = (byte)(_NodePre.PlcBuf[4 * (techCol - 2)] | 2);
+                _NodePre.PlcBuf[4 * (firstCol - 2)] = (byte)(_NodePre.PlcBuf[4 * (firstCol - 2)] | 2);
             }
             else
             {
-                _NodePre.PlcBuf[4 * (techCol - 1)] = (byte)(_NodePre.PlcBuf[4 * (techCol - 1)] | 2);
+                _NodePre.PlcBuf[4 * (firstCol - 1)] = (byte)(_NodePre.PlcBuf[4 * (firstCol - 1)] | 2);
             }
         }
 
