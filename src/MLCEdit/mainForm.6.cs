@@ -51,7 +51,7 @@ namespace MLCEdit
                 oDoc.Close(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
                 oWord.Quit(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
             }
-            catch (COMException exception1)
+            catch (COMException)
             {
             }
             // If any COM call fails, the input string is returned unchanged, and the caller gets
@@ -85,7 +85,7 @@ namespace MLCEdit
                     allComment[i] = Strings.StrConv(originalComment, VbStrConv.TraditionalChinese, 9);
                 }
             }
-            catch (COMException exception)
+            catch (COMException)
             {
             }
             // This runs after the try block, so the bar is hidden and the status text cleared even
@@ -207,7 +207,7 @@ namespace MLCEdit
                         }
                         continue;
                     }
-                    catch (Exception exception1)
+                    catch (Exception)
                     {
                         continue;
                     }
@@ -614,7 +614,7 @@ namespace MLCEdit
                             this.sbCmdRedo.Enabled = false;
                         }
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                     }
                 }
