@@ -661,32 +661,32 @@ namespace MLCEdit
             TCellNode _Node1;
 
             _Node1 = (TCellNode)Ladder.Data[row];
-            if ((_Node1.PlcBuf[4 * col] & 4) == 4)
+            if ((_Node1.PlcBuf[4 * col] & LINE_LU) == LINE_LU)
             {
                 // 0xfb clears only bit 4. For example, 0x0D becomes 0x09.
-                _Node1.PlcBuf[4 * col] = (byte)(_Node1.PlcBuf[4 * col] & 0xfb);
+                _Node1.PlcBuf[4 * col] = (byte)(_Node1.PlcBuf[4 * col] & NOT_LINE_LU);
                 // When the left neighbour is the second half of a two-slot cell, its flags sit in
                 // the first half, two slots to the left.
                 if (!IsCellFirst(_Node1, col - 1))
                 {
-                    _Node1.PlcBuf[4 * (col - 2)] = (byte)(_Node1.PlcBuf[4 * (col - 2)] & 0xfe);
+                    _Node1.PlcBuf[4 * (col - 2)] = (byte)(_Node1.PlcBuf[4 * (col - 2)] & NOT_LINE_RU);
                 }
                 else
                 {
-                    _Node1.PlcBuf[4 * (col - 1)] = (byte)(_Node1.PlcBuf[4 * (col - 1)] & 0xfe);
+                    _Node1.PlcBuf[4 * (col - 1)] = (byte)(_Node1.PlcBuf[4 * (col - 1)] & NOT_LINE_RU);
                 }
                 if (row > 0)
                 {
                     _Node1 = (TCellNode)Ladder.Data[row - 1];
-                    _Node1.PlcBuf[4 * col] = (byte)(_Node1.PlcBuf[4 * col] & 0xf7);
+                    _Node1.PlcBuf[4 * col] = (byte)(_Node1.PlcBuf[4 * col] & NOT_LINE_LD);
 
                     if (!IsCellFirst(_Node1, col - 1))
                     {
-                        _Node1.PlcBuf[4 * (col - 2)] = (byte)(_Node1.PlcBuf[4 * (col - 2)] & 0xfd);
+                        _Node1.PlcBuf[4 * (col - 2)] = (byte)(_Node1.PlcBuf[4 * (col - 2)] & NOT_LINE_RD);
                     }
                     else
                     {
-                        _Node1.PlcBuf[4 * (col - 1)] = (byte)(_Node1.PlcBuf[4 * (col - 1)] & 0xfd);
+                        _Node1.PlcBuf[4 * (col - 1)] = (byte)(_Node1.PlcBuf[4 * (col - 1)] & NOT_LINE_RD);
                     }
                 }
             }
@@ -700,18 +700,18 @@ namespace MLCEdit
             TCellNode _Node1;
 
             _Node1 = (TCellNode)Ladder.Data[row];
-            if (((_Node1.PlcBuf[4 * col] & 8) == 8) && ((row + 1) < Ladder.Data.Count))
+            if (((_Node1.PlcBuf[4 * col] & LINE_LD) == LINE_LD) && ((row + 1) < Ladder.Data.Count))
             {
-                if ((((TCellNode)Ladder.Data[row + 1]).PlcBuf[4 * col] & 4) != 4)
+                if ((((TCellNode)Ladder.Data[row + 1]).PlcBuf[4 * col] & LINE_LU) != LINE_LU)
                 {
-                    _Node1.PlcBuf[4 * col] = (byte)(_Node1.PlcBuf[4 * col] & 0xf7);
+                    _Node1.PlcBuf[4 * col] = (byte)(_Node1.PlcBuf[4 * col] & NOT_LINE_LD);
                     if (!IsCellFirst(_Node1, col - 1))
                     {
-                        _Node1.PlcBuf[4 * (col - 2)] = (byte)(_Node1.PlcBuf[4 * (col - 2)] & 0xfd);
+                        _Node1.PlcBuf[4 * (col - 2)] = (byte)(_Node1.PlcBuf[4 * (col - 2)] & NOT_LINE_RD);
                     }
                     else
                     {
-                        _Node1.PlcBuf[4 * (col - 1)] = (byte)(_Node1.PlcBuf[4 * (col - 1)] & 0xfd);
+                        _Node1.PlcBuf[4 * (col - 1)] = (byte)(_Node1.PlcBuf[4 * (col - 1)] & NOT_LINE_RD);
                     }
                 }
             }
@@ -811,25 +811,25 @@ namespace MLCEdit
                 return;
             }
 
-            _Node.PlcBuf[4 * firstCol] = (byte)(_Node.PlcBuf[4 * firstCol] | 4);
-            _NodePre.PlcBuf[4 * firstCol] = (byte)(_NodePre.PlcBuf[4 * firstCol] | 8);
+            _Node.PlcBuf[4 * firstCol] = (byte)(_Node.PlcBuf[4 * firstCol] | LINE_LU);
+            _NodePre.PlcBuf[4 * firstCol] = (byte)(_NodePre.PlcBuf[4 * firstCol] | LINE_LD);
 
             if (!IsCellFirst(_Node, firstCol - 1))
             {
-                _Node.PlcBuf[4 * (firstCol - 2)] = (byte)(_Node.PlcBuf[4 * (firstCol - 2)] | 1);
+                _Node.PlcBuf[4 * (firstCol - 2)] = (byte)(_Node.PlcBuf[4 * (firstCol - 2)] | LINE_RU);
             }
             else
             {
-                _Node.PlcBuf[4 * (firstCol - 1)] = (byte)(_Node.PlcBuf[4 * (firstCol - 1)] | 1);
+                _Node.PlcBuf[4 * (firstCol - 1)] = (byte)(_Node.PlcBuf[4 * (firstCol - 1)] | LINE_RU);
             }
 
             if (!IsCellFirst(_NodePre, firstCol - 1))
             {
-                _NodePre.PlcBuf[4 * (firstCol - 2)] = (byte)(_NodePre.PlcBuf[4 * (firstCol - 2)] | 2);
+                _NodePre.PlcBuf[4 * (firstCol - 2)] = (byte)(_NodePre.PlcBuf[4 * (firstCol - 2)] | LINE_RD);
             }
             else
             {
-                _NodePre.PlcBuf[4 * (firstCol - 1)] = (byte)(_NodePre.PlcBuf[4 * (firstCol - 1)] | 2);
+                _NodePre.PlcBuf[4 * (firstCol - 1)] = (byte)(_NodePre.PlcBuf[4 * (firstCol - 1)] | LINE_RD);
             }
         }
 
@@ -908,13 +908,13 @@ namespace MLCEdit
                             // A bit 2 on the row above becomes 3 (bits 1 and 2) on the new row,
                             // and a bit 8 becomes 12 (bits 4 and 8), so the line runs on through
                             // the new row.
-                            _Node.PlcBuf[i] = ((_NodePre.PlcBuf[i] & 2) != 0) ? ((byte) 3) : ((byte) 0);
-                            _Node.PlcBuf[i] = (byte) (_Node.PlcBuf[i] | (((_NodePre.PlcBuf[i] & 8) != 0) ? ((byte) 12) : ((byte) 0)));
+                            _Node.PlcBuf[i] = ((_NodePre.PlcBuf[i] & LINE_RD) != 0) ? ((byte) 3) : ((byte) 0);
+                            _Node.PlcBuf[i] = (byte) (_Node.PlcBuf[i] | (((_NodePre.PlcBuf[i] & LINE_LD) != 0) ? ((byte) 12) : ((byte) 0)));
                         }
                         else
                         {
-                            _Node.PlcBuf[i + 4] = ((_NodePre.PlcBuf[i] & 2) != 0) ? ((byte) 3) : ((byte) 0);
-                            _Node.PlcBuf[i] = (byte) (((_NodePre.PlcBuf[i] & 8) != 0) ? ((byte) 12) : ((byte) 0));
+                            _Node.PlcBuf[i + 4] = ((_NodePre.PlcBuf[i] & LINE_RD) != 0) ? ((byte) 3) : ((byte) 0);
+                            _Node.PlcBuf[i] = (byte) (((_NodePre.PlcBuf[i] & LINE_LD) != 0) ? ((byte) 12) : ((byte) 0));
                             i += 4;
                         }
                     }
