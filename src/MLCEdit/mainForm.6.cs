@@ -903,7 +903,7 @@ namespace MLCEdit
                         // When the opcode's map entry has 0x200 set, the cell is handled as two
                         // slots. Its bit-2 copy goes to the second slot, and the loop skips that
                         // slot.
-                        if ((plc.plcop_map[_NodePre.PlcBuf[i + 1]] & 0x200) == 0)
+                        if ((plc.plcop_map[_NodePre.PlcBuf[i + 1]] & CELL_BICELL) == 0)
                         {
                             // A bit 2 on the row above becomes 3 (bits 1 and 2) on the new row,
                             // and a bit 8 becomes 12 (bits 4 and 8), so the line runs on through
