@@ -849,8 +849,8 @@ namespace MLCEdit
                 // of a two-slot cell, is replaced only after the user confirms.
                 switch (_Node.PlcBuf[(Col * 4) + 1])
                 {
-                    case 0:
-                    case 13:
+                    case (byte)DecodeType.ADDR_BLANK_N_CELL:
+                    case (byte)DecodeType.ADDR_BLANK_P_CELL:
                         break;
 
                     default:
@@ -868,7 +868,7 @@ namespace MLCEdit
 
             // The cell is placed at m_CursorPos, not at the Row and Col passed in, so the two must
             // agree.
-            this.PutMlcCell(ref this.m_CursorPos, 13);
+            this.PutMlcCell(ref this.m_CursorPos, (byte)DecodeType.ADDR_BLANK_P_CELL);
         }
 
         /// <summary>
@@ -940,7 +940,7 @@ namespace MLCEdit
             point.X = 2;
             while (point.X < RECENT_FILES_COUNT)
             {
-                this.PutMlcCell(ref point, 13);
+                this.PutMlcCell(ref point, (byte)DecodeType.ADDR_BLANK_P_CELL);
                 point.X++;
             }
         }
