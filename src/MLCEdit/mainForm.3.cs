@@ -71,20 +71,20 @@ namespace MLCEdit
                             string cellname = plc.GetPrintString(varcmt.Name);
                             CellComment.EditCellComment(cellname, varcmt.ShortCmt, varcmt.LongCmt);
                         }
-                        short main, column;
+                        short registerOffset, column;
                         string msg;
                         // Alarm texts are numbered from 20001 in blocks of 16 per R register
-                        // starting at R40. For example, main 1 and column 3 give message 20020,
-                        // which maps to R41.3. A non-empty text becomes that cell's long comment
-                        // and its short comment is kept.
-                        for (main = 0; main < RECENT_FILES_COUNT; main++)
+                        // starting at R40. For example, registerOffset 1 and column 3 give message
+                        // 20020, which maps to R41.3. A non-empty text becomes that cell's long
+                        // comment and its short comment is kept.
+                        for (registerOffset = 0; registerOffset < RECENT_FILES_COUNT; registerOffset++)
                         {
                             for (column = 0; column < 16; column++)
                             {
-                                msg = tdos.GetErrMsg((short)(column + main * 16 + 20001));
+                                msg = tdos.GetErrMsg((short)(column + registerOffset * 16 + 20001));
                                 if (msg != "")
                                 {
-                                    string cellname = string.Format("R{0}.{1}", Convert.ToString(main + 40), Convert.ToString(column));
+                                    string cellname = string.Format("R{0}.{1}", Convert.ToString(registerOffset + 40), Convert.ToString(column));
                                     string shortCmt = CellComment.GetCellShortComment(cellname);
                                     CellComment.EditCellComment(cellname, shortCmt, msg);
                                 }
@@ -206,18 +206,18 @@ namespace MLCEdit
                             }
                         }
                     }
-                    short main, column;
+                    short registerOffset, column;
                     string shortCmt, longCmt;
                     // After the device comments are set, the long comment of each R40+ cell is
                     // copied into its alarm number using the same mapping as the import. For
                     // example, R41.3 maps to 20020.
-                    for (main = 0; main < RECENT_FILES_COUNT; main++)
+                    for (registerOffset = 0; registerOffset < RECENT_FILES_COUNT; registerOffset++)
                     {
                         for (column = 0; column < 16; column++)
                         {
-                            if (tdos.GetVarCmt(string.Format("R{0}.{1}", Convert.ToString(main + 40), Convert.ToString(column)), out shortCmt, out longCmt))
+                            if (tdos.GetVarCmt(string.Format("R{0}.{1}", Convert.ToString(registerOffset + 40), Convert.ToString(column)), out shortCmt, out longCmt))
                             {
-                                tdos.SetErrMsg((short)(20001 + column + main * 16), longCmt);
+                                tdos.SetErrMsg((short)(20001 + column + registerOffset * 16), longCmt);
                             }
                         }
                     }
