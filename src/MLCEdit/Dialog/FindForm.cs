@@ -495,9 +495,9 @@ namespace MLCEdit.Dialog
                         {
                             deviceNo = Convert.ToInt32(szReplaceString);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            throw new Exception("Error:" + exception2);
+                            throw new Exception("Error:" + exception);
                         }
                         Buf[2] = plc.InttoHighByte(deviceNo);
                         Buf[3] = plc.InttoLowByte(deviceNo);
@@ -554,7 +554,7 @@ namespace MLCEdit.Dialog
 
         private void btGpReplaceAll_Click(object sender, EventArgs e)
         {
-            int num = 0;
+            int replacedCount = 0;
             string szResultString = "";
             string szReplaceResult = "";
             if (this.IsGpReplaceTableValid())
@@ -567,13 +567,13 @@ namespace MLCEdit.Dialog
                         // rather than reported. Both names are upper-cased before normalizing.
                         if ((((row.Cells[0].Value != null) && (row.Cells[1].Value != null)) && (((string) row.Cells[0].Value).Length >= 2)) && (((string) row.Cells[1].Value).Length >= 2))
                         {
-                            bool flag = plc.Normalize(((string) row.Cells[0].Value).ToUpper(), ref szResultString);
-                            if (!flag)
+                            bool isLegal = plc.Normalize(((string) row.Cells[0].Value).ToUpper(), ref szResultString);
+                            if (!isLegal)
                             {
                                 throw new Exception(string.Format("Illegal variable name: {0}", (string) row.Cells[0].Value));
                             }
-                            flag = plc.Normalize(((string) row.Cells[1].Value).ToUpper(), ref szReplaceResult);
-                            if (!flag)
+                            isLegal = plc.Normalize(((string) row.Cells[1].Value).ToUpper(), ref szReplaceResult);
+                            if (!isLegal)
                             {
                                 throw new Exception(string.Format("Illegal variable name: {0}", (string) row.Cells[1].Value));
                             }
@@ -586,7 +586,7 @@ namespace MLCEdit.Dialog
                                 point.X--;
                                 point.Y--;
                                 this.Replace(point, szResultString, szReplaceResult);
-                                num++;
+                                replacedCount++;
                             }
                         }
                     }
@@ -601,7 +601,7 @@ namespace MLCEdit.Dialog
                 finally
                 {
                     ((mainForm) base.Owner).SetCursorPosition();
-                    MessageBox.Show(num.ToString() + " occurrence(s) replaced.");
+                    MessageBox.Show(replacedCount.ToString() + " occurrence(s) replaced.");
                 }
             }
         }
@@ -631,16 +631,16 @@ namespace MLCEdit.Dialog
                     // other row is removed once both of its cells are empty.
                     if ((cell.RowIndex != (this.gvReplaceTable.Rows.Count - 1)) && ((cell.RowIndex >= 0) && (this.gvReplaceTable.Rows.Count > 0)))
                     {
-                        bool flag = true;
+                        bool rowIsEmpty = true;
                         if (((this.gvReplaceTable.Rows[cell.RowIndex].Cells.Count > 0) && (this.gvReplaceTable.Rows[cell.RowIndex].Cells[0].Value != null)) && (((string) this.gvReplaceTable.Rows[cell.RowIndex].Cells[0].Value) != ""))
                         {
-                            flag = false;
+                            rowIsEmpty = false;
                         }
                         if (((this.gvReplaceTable.Rows[cell.RowIndex].Cells.Count > 1) && (this.gvReplaceTable.Rows[cell.RowIndex].Cells[1].Value != null)) && (((string) this.gvReplaceTable.Rows[cell.RowIndex].Cells[1].Value) != ""))
                         {
-                            flag = false;
+                            rowIsEmpty = false;
                         }
-                        if (flag)
+                        if (rowIsEmpty)
                         {
                             this.gvReplaceTable.Rows.RemoveAt(cell.RowIndex);
                         }
@@ -662,16 +662,16 @@ namespace MLCEdit.Dialog
             // disappears too.
             if ((e.RowIndex != (this.gvReplaceTable.Rows.Count - 1)) && (this.gvReplaceTable.Rows.Count > 0))
             {
-                bool flag = true;
+                bool rowIsEmpty = true;
                 if (((this.gvReplaceTable.Rows[e.RowIndex].Cells.Count > 0) && (this.gvReplaceTable.Rows[e.RowIndex].Cells[0].Value != null)) && (((string) this.gvReplaceTable.Rows[e.RowIndex].Cells[0].Value) != ""))
                 {
-                    flag = false;
+                    rowIsEmpty = false;
                 }
                 if (((this.gvReplaceTable.Rows[e.RowIndex].Cells.Count > 1) && (this.gvReplaceTable.Rows[e.RowIndex].Cells[1].Value != null)) && (((string) this.gvReplaceTable.Rows[e.RowIndex].Cells[1].Value) != ""))
                 {
-                    flag = false;
+                    rowIsEmpty = false;
                 }
-                if (flag)
+                if (rowIsEmpty)
                 {
                     this.gvReplaceTable.Rows.RemoveAt(e.RowIndex);
                 }
@@ -680,14 +680,14 @@ namespace MLCEdit.Dialog
 
         private bool IsGpReplaceTableValid()
         {
-            foreach (DataGridViewRow row in (IEnumerable) this.gvReplaceTable.Rows)
+            foreach (DataGridViewRow findRow in (IEnumerable) this.gvReplaceTable.Rows)
             {
-                foreach (DataGridViewRow row2 in (IEnumerable) this.gvReplaceTable.Rows)
+                foreach (DataGridViewRow replaceRow in (IEnumerable) this.gvReplaceTable.Rows)
                 {
                     // Every find cell is compared against every replace cell, including those in
                     // its own row. This rejects A→A, and it rejects chains like A→B plus B→C,
                     // where a later row would rewrite what an earlier row just produced.
-                    if (((row.Cells[0].Value != null) && (row2.Cells[1].Value != null)) && (((string) row.Cells[0].Value) == ((string) row2.Cells[1].Value)))
+                    if (((findRow.Cells[0].Value != null) && (replaceRow.Cells[1].Value != null)) && (((string) findRow.Cells[0].Value) == ((string) replaceRow.Cells[1].Value)))
                     {
                         MessageBox.Show("there are same names between find strings and replace strings!");
                         return false;
