@@ -4,7 +4,6 @@ namespace MLCEdit.Dialog
     using MLCEdit.Enum.PLC;
     using MLCEdit.Tools;
     using System;
-    using System.Collections;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
@@ -561,7 +560,7 @@ namespace MLCEdit.Dialog
             {
                 try
                 {
-                    foreach (DataGridViewRow row in (IEnumerable) this.gvReplaceTable.Rows)
+                    foreach (DataGridViewRow row in this.gvReplaceTable.Rows)
                     {
                         // Rows with an empty or one-character cell on either side are skipped
                         // rather than reported. Both names are upper-cased before normalizing.
@@ -680,9 +679,9 @@ namespace MLCEdit.Dialog
 
         private bool IsGpReplaceTableValid()
         {
-            foreach (DataGridViewRow findRow in (IEnumerable) this.gvReplaceTable.Rows)
+            foreach (DataGridViewRow findRow in this.gvReplaceTable.Rows)
             {
-                foreach (DataGridViewRow replaceRow in (IEnumerable) this.gvReplaceTable.Rows)
+                foreach (DataGridViewRow replaceRow in this.gvReplaceTable.Rows)
                 {
                     // Every find cell is compared against every replace cell, including those in
                     // its own row. This rejects A→A, and it rejects chains like A→B plus B→C,
