@@ -134,16 +134,16 @@ namespace MLCEdit.Dialog
             this.listViewPoint.Columns.Add("X", 74, HorizontalAlignment.Center);
             this.listViewPoint.Columns.Add("Y", 74, HorizontalAlignment.Center);
             // A row must be selected, or SelectedIndices[0] throws.
-            int index1 = this.listViewMain.SelectedIndices[0];
-            int index2 = 0;
-            for (int count = ((Cell)this.DataMultiOut[index1]).PointList.Count; index2 < count; ++index2)
+            int selectedIndex = this.listViewMain.SelectedIndices[0];
+            int pointIndex = 0;
+            for (int count = ((Cell)this.DataMultiOut[selectedIndex]).PointList.Count; pointIndex < count; ++pointIndex)
             {
-                Point point = ((Cell)this.DataMultiOut[index1]).PointList[index2];
+                Point point = ((Cell)this.DataMultiOut[selectedIndex]).PointList[pointIndex];
                 int indexInProgram = Ladder.GetRowIndexInProgram(point.X);
                 // Both numbers are shown one-based; listViewPoint_DoubleClick subtracts the 1
                 // again.
                 this.listViewPoint.Items.Add(new ListViewItem((indexInProgram + 1).ToString()));
-                this.listViewPoint.Items[index2].SubItems.Add((point.Y + 1).ToString());
+                this.listViewPoint.Items[pointIndex].SubItems.Add((point.Y + 1).ToString());
             }
         }
 
