@@ -809,12 +809,12 @@ namespace MLCEdit.Dialog
         }
 
 
-        public void cmdOKClick(object sender, System.EventArgs _e1)
+        public void cmdOKClick(object sender, System.EventArgs e)
         {
             okClick();
         }
 
-        public void cmdCancelClick(object sender, System.EventArgs _e1)
+        public void cmdCancelClick(object sender, System.EventArgs e)
         {
             Dresult = DialogResult.Cancel;
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
