@@ -87,8 +87,7 @@ namespace MLCEdit.Dialog
                     // Byte 6 holds the indirect flags written by okClick: 2 marks the first
                     // operand, 1 the second, 3 both. A leading '@' in a field is how the user sees
                     // and edits that flag.
-                    int withBlock = Cell[6];
-                    switch (withBlock)
+                    switch (Cell[6])
                     {
                         case 1:
                             BiArgTwo.Text = "@" + BiArgTwo.Text;
@@ -166,8 +165,7 @@ namespace MLCEdit.Dialog
                 case GroupType.Function:
                 case GroupType.Tool:
                     {
-                        int withBlock1 = m_OpCode;
-                        switch (withBlock1)
+                        switch (m_OpCode)
                         {
                             case 184:
                                 {
@@ -241,8 +239,7 @@ namespace MLCEdit.Dialog
                     break;
                 case GroupType.RS232:
                     {
-                        int withBlock2 = m_OpCode;
-                        switch (withBlock2)
+                        switch (m_OpCode)
                         {
                             case 216:
                                 {
@@ -355,8 +352,7 @@ namespace MLCEdit.Dialog
                     break;
                 case GroupType.External:
                     {
-                        int withBlock3 = m_OpCode;
-                        switch (withBlock3)
+                        switch (m_OpCode)
                         {
                             case 240:
                                 {
