@@ -1325,8 +1325,7 @@ namespace MLCEdit.ViewModule
             {
                 case PLC.GroupType.Contact:    //Contact
                     sAddr1 = plc.GetOperand(op.group, op.op1addrmode, 2, pCell);
-                    TDeviceInfo device1 = plc.GetDeviceInfo(sAddr1);
-                    nArg1Status = device1.status;
+                    nArg1Status = plc.GetDeviceInfo(sAddr1).status;
                     if (op.func == 0 || op.func == 2 || op.func == 4)
                     {//NO
                         // A device status of -1 is treated as on and 0 as off. Any other value
@@ -1346,8 +1345,7 @@ namespace MLCEdit.ViewModule
                     break;
                 case PLC.GroupType.Coil:    //Coil
                     sAddr1 = plc.GetOperand(op.group, op.op1addrmode, 2, pCell);
-                    TDeviceInfo device2 = plc.GetDeviceInfo(sAddr1);
-                    nArg1Status = device2.status;
+                    nArg1Status = plc.GetDeviceInfo(sAddr1).status;
                     if (op.func == 0 && nArg1Status == -1)
                     {//ON
                         return true;
@@ -1377,10 +1375,8 @@ namespace MLCEdit.ViewModule
                         sAddr2 = plc.GetOperand(op.group, op.op2addrmode, 4, pCell);
                         int nArg1;
                         int nArg2;
-                        TDeviceInfo device4 = plc.GetDeviceInfo(sAddr1);
-                        TDeviceInfo device5 = plc.GetDeviceInfo(sAddr2);
-                        nArg1 = device4.status;
-                        nArg2 = device5.status;
+                        nArg1 = plc.GetDeviceInfo(sAddr1).status;
+                        nArg2 = plc.GetDeviceInfo(sAddr2).status;
                         if (op.func == 4 && nArg1 > nArg2)  //Big
                         {
                             return true;
