@@ -1358,9 +1358,9 @@ namespace MLCEdit.ViewModule
                 case PLC.GroupType.Timer:   //Timer
                 case PLC.GroupType.Counter:   //Count
                     sAddr1 = plc.GetOperand(op.group, op.op1addrmode, 2, pCell);
-                    TDeviceInfo device3 = plc.GetDeviceInfo(sAddr1);
-                    nArg2Status = device3.Setting;
-                    nArg1Status = device3.Value;
+                    TDeviceInfo device = plc.GetDeviceInfo(sAddr1);
+                    nArg2Status = device.Setting;
+                    nArg1Status = device.Value;
                     // Timers and counters read as on only when the setting is positive and the
                     // current value has reached it exactly, so a setting of 0 never lights.
                     if (nArg2Status > 0 && nArg1Status == nArg2Status)
