@@ -148,12 +148,12 @@ namespace MLCEdit.Tools
                     {
                         // A cell holding opcode 213 or 208 fails with the matching message, and no
                         // further rows are checked.
-                        if (nCurNode.PlcBuf[j * 4 + 1] == 213)
+                        if (nCurNode.PlcBuf[j * 4 + 1] == (byte)DecodeType.ADDR_LABEL_P_CELL)
                         {
                             MessageBox.Show(mainForm.ResourcesManager.GetString("Edit_LabelHasExisted"));
                             return false;
                         }
-                        if (nCurNode.PlcBuf[j * 4 + 1] == 208)
+                        if (nCurNode.PlcBuf[j * 4 + 1] == (byte)DecodeType.ADDR_RTS_P_CELL)
                         {
                             MessageBox.Show(mainForm.ResourcesManager.GetString("Edit_RTSHasExisted"));
                             return false;
