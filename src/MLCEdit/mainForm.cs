@@ -820,7 +820,7 @@ namespace MLCEdit
       {
         DeleteLine(point.X);
       }
-			else if ((Cell.PlcBuf[point.Y*4] & 0x04) != 0x04)
+			else if ((Cell.PlcBuf[point.Y*4] & LINE_LU) != LINE_LU)
 			{
 				EraseMLCCell(point.X, point.Y);
 			}
