@@ -215,7 +215,7 @@ namespace MLCEdit
             {
               // Mode 13 places a horizontal link and 255 a vertical link; both snapshot only the
               // cursor row as a cell change (not a line change) before altering it.
-              case 13:
+              case (byte)DecodeType.ADDR_BLANK_P_CELL:
                 CopyToUndo(true, false, false, m_CursorPos.Y, m_CursorPos.Y);
                 PutHorzontalConnect(m_CursorPos.Y, m_CursorPos.X);
                 break;
@@ -824,7 +824,7 @@ namespace MLCEdit
 			{
 				EraseMLCCell(point.X, point.Y);
 			}
-			else if (Cell.PlcBuf[point.Y*4+1] == 0x00)
+			else if (Cell.PlcBuf[point.Y*4+1] == (byte)DecodeType.ADDR_BLANK_N_CELL)
 			{
 				EraseVerticalConnect(point.X, point.Y);
 			}
