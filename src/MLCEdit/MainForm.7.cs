@@ -175,11 +175,11 @@ namespace MLCEdit
                     // Before the second column is taken over, any vertical link on it is removed.
                     // Bit 4 links to this row and bit 8 links to the row below, so a link is not
                     // left dangling under the wider op.
-                    if ((cell.PlcBuf[(StartX + 1) * 4] & 4) == 4)
+                    if ((cell.PlcBuf[(StartX + 1) * 4] & LINE_LU) == LINE_LU)
                     {
                         EraseVerticalConnect(CellPos.Y, StartX + 1);
                     }
-                    if ((cell.PlcBuf[(StartX + 1) * 4] & 8) == 8)
+                    if ((cell.PlcBuf[(StartX + 1) * 4] & LINE_LD) == LINE_LD)
                     {
                         EraseVerticalConnect(CellPos.Y + 1, StartX + 1);
                     }
@@ -197,11 +197,11 @@ namespace MLCEdit
                 EraseMLCCell(CellPos.Y, StartX);
                 if (Op.BiCell == true)
                 {
-                    if ((cell.PlcBuf[(StartX + 1) * 4] & 4) == 4)
+                    if ((cell.PlcBuf[(StartX + 1) * 4] & LINE_LU) == LINE_LU)
                     {
                         EraseVerticalConnect(CellPos.Y, StartX + 1);
                     }
-                    if ((cell.PlcBuf[(StartX + 1) * 4] & 8) == 8)
+                    if ((cell.PlcBuf[(StartX + 1) * 4] & LINE_LD) == LINE_LD)
                     {
                         EraseVerticalConnect(CellPos.Y + 1, StartX + 1);
                     }
@@ -726,7 +726,7 @@ namespace MLCEdit
             {
                 EraseVerticalConnect(m_CursorPos.Y, m_CursorPos.X);
             }
-            else if ((cell.PlcBuf[m_CursorPos.X * 4] & 4) != 4) //ok
+            else if ((cell.PlcBuf[m_CursorPos.X * 4] & LINE_LU) != LINE_LU) //ok
             {
                 EraseMLCCell(m_CursorPos.Y, m_CursorPos.X);
                 CheckAndEraseLeftDownConnect(m_CursorPos.Y, m_CursorPos.X);
