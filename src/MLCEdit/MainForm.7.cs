@@ -722,7 +722,7 @@ namespace MLCEdit
             {
                 DeleteLine(m_CursorPos.Y);
             }
-            else if (cell.PlcBuf[m_CursorPos.X * 4 + 1] == 0)
+            else if (cell.PlcBuf[m_CursorPos.X * 4 + 1] == (byte)DecodeType.ADDR_BLANK_N_CELL)
             {
                 EraseVerticalConnect(m_CursorPos.Y, m_CursorPos.X);
             }
