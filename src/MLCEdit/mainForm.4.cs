@@ -397,16 +397,16 @@ namespace MLCEdit
 		}
 
 		/// <summary>
-		/// Selects a toolbar item from a hotkey. The tab currently shown picks the group, and flag
-		/// picks the item inside it, so the same hotkey gives a different instruction on each tab.
-		/// A flag with no case on that tab leaves m_OpMode and the status text as they were.
+		/// Selects a toolbar item from a hotkey. The tab currently shown picks the group, and item
+		/// picks the button inside it, so the same hotkey gives a different instruction on each tab.
+		/// An item with no case on that tab leaves m_OpMode and the status text as they were.
 		/// </summary>
-		private void spdHotKey(int flag)
+		private void spdHotKey(int item)
 		{
 			switch ( tabControl1.SelectedIndex )
 			{
 				case 0: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd1_1.Checked = true; m_OpMode = 1;	//ü□ contact *接點*
 								statusLabel2.Text = "Obj: -|  |-";
@@ -435,7 +435,7 @@ namespace MLCEdit
 					}
 					break;
 				case 1: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd2_1.Checked = true; m_OpMode = 14;	//ü□ coil *線圈 一般*
 								statusLabel2.Text = "Obj: -(  )";
@@ -458,7 +458,7 @@ namespace MLCEdit
 					}
 					break;
 				case 2: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd3_1.Checked = true; m_OpMode = 33;
 								statusLabel2.Text = "ADD R** R**";
@@ -487,7 +487,7 @@ namespace MLCEdit
 					}
 					break;
 				case 3: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd4_1.Checked = true; m_OpMode = 94;
 								statusLabel2.Text = "CMP > R** R**";
@@ -510,7 +510,7 @@ namespace MLCEdit
 					}
 					break;
 				case 4: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd5_1.Checked = true; m_OpMode = 112;
 								statusLabel2.Text = "MOV #** R**";
@@ -521,7 +521,7 @@ namespace MLCEdit
 					}
 					break;
 				case 5: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd6_1.Checked = true; m_OpMode = 129;
 								statusLabel2.Text = "AND R** R**";
@@ -544,10 +544,10 @@ namespace MLCEdit
 					}
 					break;
 				case 6: 
-					switch ( flag )
+					switch ( item )
 					{ 
-						// On this tab the hotkey order differs from the button names. Flag 1 picks
-						// spd7_8 (.001msec with a constant), and flag 5 picks spd7_7 (.001msec
+						// On this tab the hotkey order differs from the button names. Item 1 picks
+						// spd7_8 (.001msec with a constant), and item 5 picks spd7_7 (.001msec
 						// with a register), so that the four constant forms come first and the
 						// four register forms follow.
 						case 1: spd7_8.Checked = true; m_OpMode = 194;
@@ -577,7 +577,7 @@ namespace MLCEdit
 					}
 					break;
 				case 7: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd8_1.Checked = true; m_OpMode = 198;
 								statusLabel2.Text = "CNT UP C** #**";
@@ -609,7 +609,7 @@ namespace MLCEdit
 					}
 					break;
 				case 8: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd9_1.Checked = true; m_OpMode = 203;
 								statusLabel2.Text = "- JSR -";
@@ -623,7 +623,7 @@ namespace MLCEdit
 					}
 					break;
 				case 9: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd10_1.Checked = true; m_OpMode = 176;
 								statusLabel2.Text = "ROT R** R**";
@@ -652,7 +652,7 @@ namespace MLCEdit
 					}
 					break;
 				case 10: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd11_1.Checked = true; m_OpMode = 216;
 								statusLabel2.Text = "RS232 RS** R**";
@@ -687,7 +687,7 @@ namespace MLCEdit
 					}
 					break;
 				case 11: 
-					switch ( flag )
+					switch ( item )
 					{
 						case 1: spd12_1.Checked = true; m_OpMode = 240;
 								statusLabel2.Text = "Backgnd Run";	
