@@ -426,7 +426,7 @@ namespace MLCEdit
 						case 6: spd1_6.Checked = true; m_OpMode = 12;	//ü□ negcntct *負緣接點*
 								statusLabel2.Text = "Obj: -|C/ |-";
 								break;
-						case 7: spd1_7.Checked = true; m_OpMode = 13;	//ü□ hseg
+						case 7: spd1_7.Checked = true; m_OpMode = (byte)DecodeType.ADDR_BLANK_P_CELL;	//ü□ hseg
 								statusLabel2.Text = "Obj: ----";
 								break;
 						case 8: spd1_8.Checked = true; m_OpMode = 255;	//ü□ null
