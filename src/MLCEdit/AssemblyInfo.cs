@@ -9,7 +9,7 @@ namespace MLCEdit
     /// </summary>
     public static class AssemblyInfo
     {
-        public static string PructName
+        public static string ProductName
         {
             get { return ((AssemblyProductAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyProductAttribute))).Product; }
         }

@@ -900,7 +900,7 @@ namespace MLCEdit
             {
                 // Shown when the search finds no match.
                 string strFormat = "無法找到 " + searchString + " 元件!";
-                MessageBox.Show(strFormat, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(strFormat, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
         }
         private void CmdFindNextClick(Object Sender, System.EventArgs e)

@@ -640,7 +640,7 @@ namespace MLCEdit
             }
             if ((row <= 0) || (col <= 0))
             {
-                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
             else
             {
@@ -793,21 +793,21 @@ namespace MLCEdit
 
             if ((Row <= 0) || (firstCol <= 0))
             {
-                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
 
             _NodePre = (TCellNode)Ladder.Data[Row - 1];
             if (_NodePre.isComment)
             {
-                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
             // The row above must also have a cell start at firstCol, so that both rows keep the
             // link flags in the same slot.
             if (!IsCellFirst(_NodePre, firstCol))
             {
-                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
 
@@ -854,14 +854,14 @@ namespace MLCEdit
                         break;
 
                     default:
-                        if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.PructName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                        if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
                         {
                             return;
                         }
                         break;
                 }
             }
-            else if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.PructName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
+            else if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
             {
                 return;
             }

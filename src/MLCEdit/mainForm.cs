@@ -382,7 +382,7 @@ namespace MLCEdit
           // 100–149 shown, inputs 1–50 are valid.
           if (nRowInput < 0 || nRowInput > m_ShowEndRow - m_ShowStartRow)
           {
-            MessageBox.Show(ResourcesManager.GetString("ErrorString_5"), AssemblyInfo.PructName,
+            MessageBox.Show(ResourcesManager.GetString("ErrorString_5"), AssemblyInfo.ProductName,
               MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
           }
           else
@@ -408,7 +408,7 @@ namespace MLCEdit
       if (Ladder.EditDirty == true)
       {
         dlgMessageResult = MessageBox.Show(ResourcesManager.GetString("SystemString2") +
-          EditFilename, AssemblyInfo.PructName, MessageBoxButtons.YesNoCancel,
+          EditFilename, AssemblyInfo.ProductName, MessageBoxButtons.YesNoCancel,
           MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
         if (dlgMessageResult == DialogResult.Yes)
         {
@@ -678,7 +678,7 @@ namespace MLCEdit
       }
       if (szResultMsg.Length > 0)
       {
-        MessageBox.Show(szResultMsg, AssemblyInfo.PructName, MessageBoxButtons.OK);
+        MessageBox.Show(szResultMsg, AssemblyInfo.ProductName, MessageBoxButtons.OK);
       }
       if (bSyntaxPass)
       {

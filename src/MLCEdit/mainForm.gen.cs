@@ -579,12 +579,12 @@ namespace MLCEdit
 		    if(!SyntaxCheckAPI.GenerateILCode(EditFilename))
 		    {
 		        msg=ResourcesManager.GetString("ILErrorString");
-		        MessageBox.Show(msg,AssemblyInfo.PructName,MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);            	
+		        MessageBox.Show(msg,AssemblyInfo.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);            	
 		    }
 		    else
 		    {
 		        msg=ResourcesManager.GetString("ILSuccessString");
-		        MessageBox.Show(msg,AssemblyInfo.PructName,MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
+		        MessageBox.Show(msg,AssemblyInfo.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 		    }						
 		}		
 		#endregion
@@ -617,7 +617,7 @@ namespace MLCEdit
 			bool isNoErr = this.SyntaxCheckLadder(true, ref msg);
 			if(!isNoErr)
 			{
-				MessageBox.Show(msg,AssemblyInfo.PructName,MessageBoxButtons.OK,MessageBoxIcon.Error);
+				MessageBox.Show(msg,AssemblyInfo.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				return ;
 			}
 			if(CheckEditDirty() == DialogResult.Cancel)

@@ -666,7 +666,7 @@ namespace mlc1
 			// Row 0 has no row above and column 0 no cell to the left, so both are refused.
 			if (Row <= 0 || Col1 <= 0)
 			{
-				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				return;
 			}
 
@@ -771,7 +771,7 @@ namespace mlc1
 
 			if (Row <= 0 || newCol <= 0)
 			{
-				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				return;
 			}
 
@@ -779,13 +779,13 @@ namespace mlc1
 
 			if (tCell2.fComment)
 			{
-				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				return;
 			}
 
 			if (!IsCellFirst((Object)tCell2, newCol))
 			{
-				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.PructName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				MessageBox.Show(ResourcesManager.GetString("ErrorString_1"), AssemblyInfo.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				return;
 			}
 
@@ -828,7 +828,7 @@ namespace mlc1
 			{
 				if (tCell1.mlcbuf[Col * 4 + 1] != 0 && tCell1.mlcbuf[Col * 4 + 1] != 13)
 				{
-					if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.PructName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
+					if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
 					{
 						return;
 					}
@@ -836,7 +836,7 @@ namespace mlc1
 			}
 			else
 			{
-				if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.PructName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
+				if (MessageBox.Show(ResourcesManager.GetString("ErrorString_2"), AssemblyInfo.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.No)
 				{
 					return;
 				}

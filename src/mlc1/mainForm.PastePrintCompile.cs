@@ -617,12 +617,12 @@ namespace mlc1
 				if( code != 1 )
 				{
 					str = ResourcesManager.GetString( "ILErrorString" );
-		  			MessageBox.Show( str, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1 );
+		  			MessageBox.Show( str, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1 );
 				}
 				else
 				{
 					str = ResourcesManager.GetString( "ILSuccessString" );
-		  			MessageBox.Show( str, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1 );
+		  			MessageBox.Show( str, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1 );
 				}
 			}
 
@@ -690,7 +690,7 @@ namespace mlc1
 
 					// The reported line is one less than the value from GetErrorLine.
 					str = ResourcesManager.GetString( "ChedkErrorString_1" ) + (line - 1).ToString() + ResourcesManager.GetString( "ChedkErrorString_2" );
-					MessageBox.Show( str, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1 );
+					MessageBox.Show( str, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1 );
 				}
 				else
 				{
@@ -786,7 +786,7 @@ namespace mlc1
 					this.GotoRow( line - 1 );
 
 					str = ResourcesManager.GetString( "CheckErrorString_1" ) + line.ToString() + ResourcesManager.GetString( "CheckErrorString_2" );
-					MessageBox.Show( str, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1 );
+					MessageBox.Show( str, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1 );
 
 					return;
 				}
@@ -810,7 +810,7 @@ namespace mlc1
 					this.GotoRow( line );
 
 					str = ResourcesManager.GetString( "CheckErrorString_5" ) + (int)(line + 1) + ResourcesManager.GetString( "CheckErrorString_2" );
-		   			MessageBox.Show( str, AssemblyInfo.PructName,
+		   			MessageBox.Show( str, AssemblyInfo.ProductName,
 					  MessageBoxButtons.OK, MessageBoxIcon.Hand,
 					  MessageBoxDefaultButton.Button1 );
 
@@ -837,7 +837,7 @@ namespace mlc1
 					this.GotoRow( line );
 
 					str = ResourcesManager.GetString( "CheckErrorString_6" ) + (int)(line + 1) + ResourcesManager.GetString( "CheckErrorString_2" );
-		   			MessageBox.Show(  str, AssemblyInfo.PructName,
+		   			MessageBox.Show(  str, AssemblyInfo.ProductName,
 					  MessageBoxButtons.OK, MessageBoxIcon.Hand,
 					  MessageBoxDefaultButton.Button1 );
 
@@ -849,7 +849,7 @@ namespace mlc1
 				else if( CheckHasEnd() == false )
 				{
 					str = ResourcesManager.GetString( "CheckErrorString_3" );
-		  			MessageBox.Show( str, AssemblyInfo.PructName,
+		  			MessageBox.Show( str, AssemblyInfo.ProductName,
 					  MessageBoxButtons.OK, MessageBoxIcon.Hand,
 					  MessageBoxDefaultButton.Button1 );
 					return;
@@ -868,7 +868,7 @@ namespace mlc1
 				// compile over.
 
 				str = ResourcesManager.GetString( "CheckOKString" );
-		  		MessageBox.Show( str, AssemblyInfo.PructName,
+		  		MessageBox.Show( str, AssemblyInfo.ProductName,
 				  MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
 				  MessageBoxDefaultButton.Button1 );
 			}

@@ -778,7 +778,7 @@ namespace mlc1
 					// Valid view rows run from 0 to m_ShowEndRow - m_ShowStartRow, e.g. rows 100
 					// to 149 shown allow inputs 1 to 50.
 					if ( (Row < 0) || (Row > m_ShowEndRow -m_ShowStartRow ) ) {
-						MessageBox.Show(ResourcesManager.GetString("ErrorString_5"), AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+						MessageBox.Show(ResourcesManager.GetString("ErrorString_5"), AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
 						return;
 					}
 					m_LadderView.SetCursorPosition(Row,m_CursorCol);
@@ -797,7 +797,7 @@ namespace mlc1
 		public DialogResult CheckEditDirty() {
 			DialogResult result = DialogResult.OK;
 			if (Ladder.EditDirty) {
-				result = MessageBox.Show( ResourcesManager.GetString("SystemString2")+EditFilename,AssemblyInfo.PructName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				result = MessageBox.Show( ResourcesManager.GetString("SystemString2")+EditFilename,AssemblyInfo.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				if (result == DialogResult.Yes ) {
                     saveFileDialog.Filter = "ladder|*.lad";
 					SimuStop();

@@ -46,8 +46,8 @@ namespace MLCEdit.Dialog
             this.InitializeComponent();
             AssemblyTitleAttribute titleAttribute = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(
                 Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute), false);
-            this.Text = "About " + AssemblyInfo.PructName;
-            this.lbl_Name.Text = AssemblyInfo.PructName + " v" + titleAttribute.Title;
+            this.Text = "About " + AssemblyInfo.ProductName;
+            this.lbl_Name.Text = AssemblyInfo.ProductName + " v" + titleAttribute.Title;
         }
     }
 }

@@ -125,7 +125,7 @@ namespace MLCEdit.Dialog
             this.gvAlarm.EndEdit();
             if (this.m_AlarmEditStatus == EditStatus.Clean)
                 return;
-            if (MessageBox.Show("Save changes to " + this.m_szFileName + "?", AssemblyInfo.PructName, MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show("Save changes to " + this.m_szFileName + "?", AssemblyInfo.ProductName, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 Save();
         }
     }

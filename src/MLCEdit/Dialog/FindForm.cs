@@ -120,7 +120,7 @@ namespace MLCEdit.Dialog
             if (!plc.Normalize(szInputString, ref szResultString))
             {
                 string text = szInputString + this.resources.GetString("InvalidComponentName");
-                MessageBox.Show(text, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(text, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return false;
             }
             return true;
@@ -215,7 +215,7 @@ namespace MLCEdit.Dialog
                 if (pointList.Count <= 0)
                 {
                     string text = "無法找到 " + this.FindInput.Text + " 輸出點!";
-                    MessageBox.Show(text, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show(text, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
                 else
                 {
@@ -231,7 +231,7 @@ namespace MLCEdit.Dialog
             if (this.IsInputStringValid(this.FindInput.Text, ref szResultString) && !this.FindNext(szResultString))
             {
                 string text = "無法找到 " + this.FindInput.Text + " 元件!";
-                MessageBox.Show(text, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(text, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -284,7 +284,7 @@ namespace MLCEdit.Dialog
                     if (cellPositions.Count <= 0)
                     {
                         string text = "無法找到 " + this.FindInput.Text + " 元件!";
-                        MessageBox.Show(text, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                        MessageBox.Show(text, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
                     else
                     {
@@ -313,7 +313,7 @@ namespace MLCEdit.Dialog
                     if (cellPositions.Count <= 0)
                     {
                         string text = "無法找到 " + this.FindInput.Text + " 元件!";
-                        MessageBox.Show(text, AssemblyInfo.PructName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                        MessageBox.Show(text, AssemblyInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
                     else
                     {
