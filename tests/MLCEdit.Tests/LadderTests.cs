@@ -8,7 +8,7 @@ namespace MLCEdit.Tests
     {
         private string msg = ""; private int start, end;
 
-        // A row as MainForm.7.cs builds it: opcode at column 0, label ASCII from byte 2, blanks (13) after.
+        // A row as mainForm.InsertDeleteMenus.cs builds it: opcode at column 0, label ASCII from byte 2, blanks (13) after.
         private static TCellNode Row(byte opcode, string label = "")
         {
             TCellNode node = new TCellNode { PlcBuf = new byte[40] };
