@@ -76,9 +76,10 @@ namespace MLCEdit.Tests
             Environment.CurrentDirectory = Path.GetDirectoryName(typeof(mainForm).Assembly.Location);
             Answer<Form>(() => Call(f, "menuItemImportStdCmt_Click", f, EventArgs.Empty), box => box.DialogResult = DialogResult.Yes);
             Environment.CurrentDirectory = cwd;
-            // With no row focused yet, a selection change or a double click on empty space does nothing.
+            // With no row focused yet, a selection change, a click or a double click on empty space does nothing.
             View(f).SetActivePage("I5");
             Call(View(f).SelectedTab, "listView_SelectedIndexChanged", null, EventArgs.Empty);
+            Call(View(f).SelectedTab, "listView_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 200, 0));
             Call(View(f).SelectedTab, "listView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 5, 200, 0));
             ListView list = Page(f, "I5");
             Assert.AreEqual(new[] { "INPUT", "Machine input" }, new[] { list.Items[0].SubItems[1].Text, list.Items[0].SubItems[2].Text });

@@ -384,7 +384,7 @@ namespace MLCEdit.ViewModule
 				m_ListView.Focus();
 			}
 
-			if (OnFocusChanged != null)
+			if ((OnFocusChanged != null) && (m_ListView.FocusedItem != null))
 			{
 				OnFocusChanged(m_ListView.FocusedItem.Text);
 			}
